@@ -1,0 +1,67 @@
+using UnityEngine;
+
+public class ResizingViewport : MonoBehaviour {
+	
+	public static ResizingViewport instance;
+	
+	Rect tempRect = new Rect();
+	
+	public float ratio;
+	
+	bool isTooWide = false;
+	
+	void Start () {
+		instance = this;
+		// Ratio is the smaller of the width and height scale factors, so the 735x550 base area
+		// fits inside the screen.
+		ratio = (float)Screen.width / (float)ResizingDefaultSizes.Instance.DefaultResolutionWidth;
+		if(ratio > (float)Screen.height / (float)ResizingDefaultSizes.Instance.DefaultResolutionHeight)
+		{
+			ratio = (float)Screen.height/(float)ResizingDefaultSizes.Instance.DefaultResolutionHeight;
+			isTooWide = true;
+		}
+	}
+	
+	void Awake () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		ratio = (float)Screen.width / (float)ResizingDefaultSizes.Instance.DefaultResolutionWidth;
+		if(ratio > (float)Screen.height / (float)ResizingDefaultSizes.Instance.DefaultResolutionHeight)
+		{
+			ratio = (float)Screen.height/(float)ResizingDefaultSizes.Instance.DefaultResolutionHeight;
+			isTooWide = true;
+		}
+		else
+		{
+			isTooWide = false;	
+		}
+		
+		
+		
+		// Too wide: pillarbox with a centred viewport. For 1470x800, ratio is 800/550≈1.455, width
+		// 735*1.455/1470≈0.727, x≈0.136.
+		if(isTooWide && tempRect.width != ResizingDefaultSizes.Instance.DefaultResolutionWidth*ratio / (float)Screen.width)
+		{
+			ratio = (float)Screen.height/(float)ResizingDefaultSizes.Instance.DefaultResolutionHeight;
+			tempRect.width = ResizingDefaultSizes.Instance.DefaultResolutionWidth*ratio / (float)Screen.width;
+			tempRect.height = 1;
+			tempRect.x = (1 - tempRect.width) / 2f;
+			tempRect.y = 0;
+		}
+		else if (!isTooWide && tempRect.height != ResizingDefaultSizes.Instance.DefaultResolutionHeight*(ratio / (float)Screen.height)) 
+		{
+			// Letterbox: full width, with height scaled to the base aspect and centred vertically.
+			ratio = (float)Screen.width / (float)ResizingDefaultSizes.Instance.DefaultResolutionWidth;
+			tempRect.width = 1;
+			tempRect.height = ResizingDefaultSizes.Instance.DefaultResolutionHeight*ratio / (float)Screen.height;
+			tempRect.x = 0;
+			tempRect.y = (1 - tempRect.height) / 2f;
+		}
+		// Assigns only on change, so the camera rect is not reset every frame.
+		if (camera.rect != tempRect) {
+			camera.rect = tempRect;
+		}
+	}
+}
