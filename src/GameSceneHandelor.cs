@@ -81,6 +81,8 @@ public class GameSceneHandelor : MonoBehaviour {
 	}	
 
 	public void resetAllThePlayerPrefabe(){
+		// The reseed runs only while FIRST_LAUNCH is 0, as the menu's Yes button also sets it.
+		PlayerPrefs.SetInt("FIRST_LAUNCH",0);
 		if (GameObject.Find ("Mainpage(Clone)")) {
 			GameObject.Find ("Mainpage(Clone)").GetComponent<Mainpagescript>().SaveAllTheDataAtFirstLaunchOfLevel();
 		}

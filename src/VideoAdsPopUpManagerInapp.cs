@@ -79,8 +79,8 @@ public class VideoAdsPopUpManagerInapp : GUIItemsManager
 
         if (item.name == "WatchVideoBtn")
         {
-            // No ad request is sent here. The curtain only closes on Space or on a "true"
-            // ad-completed callback.
+            // The ad is requested once the curtain is fully open. The curtain closes on Space or
+            // on a "true" ad-completed callback.
             StartCoroutine(CurtainScreenOpenAnimation(0.0f));
             g_Popup_IsTouchEnabledFlag = false;
         }
@@ -248,11 +248,12 @@ public class VideoAdsPopUpManagerInapp : GUIItemsManager
             {
                 g_WatchVideoObj.SetActive(false);
             }
-            // At full size the curtain stays open. The close animation is started by
-            // CheckWhetherVideoAdCompleted or by Space.
+            // At full size the curtain stays open while the video ad plays. The close animation
+            // is started by CheckWhetherVideoAdCompleted or by Space.
             if (g_PopUp_BG.transform.localScale.x >= 4)
             {
                 g_IsVideoAdBeingPlayed = true;
+                ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.ShowVideoAds, string.Empty, CheckWhetherVideoAdCompleted);
             }
             yield return null;
         }
