@@ -577,6 +577,8 @@ public static class GameStart
 	static GameObject ResizedText(string name, GameObject parent, float x, float y, string text)
 	{
 		GameObject go = Text(name, parent, x, y, text);
+		// Set for the 735x550 base screen; ResizingGUIText scales it to the screen.
+		go.guiText.pixelOffset = new Vector2(0, -8);
 		go.AddComponent<ResizingGUIText>();
 		return go;
 	}
