@@ -297,10 +297,8 @@ namespace Headless
 			return new Rect(p.x * ScreenWidth + o.x, ScreenHeight - (p.y * ScreenHeight + o.y), 0, 0);
 		}
 
-		public static bool IsActive(GameObject go) { return go && go.ActiveInHierarchy; }
 		public static string TextOf(GUIText t) { return t.text; }
 		public static Texture TextureOf(GUITexture t) { return t.texture; }
-		public static Color ColorOf(GUITexture t) { return t.color; }
 		public static IList<GUICall> LastGUI { get { return GUI.calls; } }
 		public static void SavePrefs() { PlayerPrefs.Save(); }
 	}
