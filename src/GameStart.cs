@@ -78,6 +78,8 @@ public static class GameStart
 		loading.LoadingTxtStyle = new GUIStyle();
 
 		GameObject subscreenManager = Make("subscreen manager", null);
+		GameObject colorScreen = BuildColorScreen();
+		GameObject decorationScreen = BuildDecorationScreen();
 		GameObject screenManager = Make("ScreenManager", null);
 		GameObject mainPage = BuildMainPage(cameraGO, soundhandler);
 		GameObject levelSelection = BuildLevelSelection(soundhandler);
@@ -89,14 +91,17 @@ public static class GameStart
 		GPwritingXmlReader gpXml = gpReader.AddComponent<GPwritingXmlReader>();
 		gpXml.StevenFaceGO = stevenfaceGO;
 		gpXml._arrLevelconditiondata = new TextAsset[] { Data("gameplay") };
-		stevenfaceGO.GetComponent<StevenFace>().GpXmlreader = gpReader;
+		StevenFace face = stevenfaceGO.GetComponent<StevenFace>();
+		face.GpXmlreader = gpReader;
+		face.colorGO = colorScreen;
+		face.DecorationGO = decorationScreen;
 
 		GameObject inApp = BuildInAppPurchese(stevenfaceGO, subscreenManager);
 
 		//----screens----
 		GameObject stevenScreenManager = Prefab("manager");
 		subscreenManager.AddComponent<ScreenManager>()._screens = new GameObject[] {
-			BuildColorScreen(), BuildDecorationScreen(), BuildCoinsBuyScreen(), BuildLevelCompleteScreen() };
+			colorScreen, decorationScreen, BuildCoinsBuyScreen(), BuildLevelCompleteScreen() };
 		screenManager.AddComponent<ScreenManager>()._screens = new GameObject[] {
 			BuildTwoButtonScreen<level1script>("MainMenu", "Play", "Moregames"),
 			BuildLevalSelectionScreen(),

@@ -45,7 +45,7 @@ public class ToolsTests
 	}
 
 	[Fact]
-	public void TheDecorationListScrollsToItsLastButton()
+	public void TheDecorationListScrollsToItsLastLockedButtonWhichIsBoughtWithCoins()
 	{
 		GameSession game = ToColourAndDecorationTools(200, "TOOL8", "TOOL9").Do("tap 200 417", "wait 0.1");
 		Assert.True(Engine.ScreenRect(GameObject.Find("63").guiTexture).y > 480);
@@ -56,6 +56,11 @@ public class ToolsTests
 		game.Do("tap 63", "wait 0.1");
 		Assert.False(GameSession.Shows("decorationbg(Clone)"));
 		Assert.True(game.ShowsLabel("Need 100 tulips\nto use the decorate"));
+		game.Do("tap 160 382", "wait 0.6");
+		Assert.Equal(100, GameSession.Coins);
+		Assert.Equal("TRUE", PlayerPrefs.GetString("TOTAL_DECORATION_OPEN63"));
+		Assert.True(GameSession.Shows("decorationbg(Clone)"));
+		Assert.Empty(Engine.Exceptions);
 	}
 
 	[Fact]
@@ -68,6 +73,7 @@ public class ToolsTests
 		Assert.Equal("TRUE", PlayerPrefs.GetString("TOTAL_COLOR_OPENED4"));
 		Assert.True(GameSession.Shows("Colorscreen(Clone)"));
 		Assert.Equal("colour 4", TextureOf("4"));
+		Assert.Empty(Engine.Exceptions);
 	}
 
 	[Fact]
