@@ -2310,7 +2310,7 @@ public class StevenFace : MonoBehaviour
         {
             // With no decoration selected, this paints teeth using the colouring tool's probe
             // point, 2 units right of the tool and 20 units down.
-            if ((ResolutionHelper(teethRect1).Contains(new Vector2(tools.toolRect3.x + tools.toolRect3.width + 2f, tools.toolRect3.y + 20f))))
+            if ((ResolutionHelper(teethRect1).Contains(new Vector2(tools.toolRect2.x + tools.toolRect2.width + 2f, tools.toolRect2.y + 20f))))
             {
                 teethNoColor[0] = m_teethcolor;
             }
@@ -2358,7 +2358,7 @@ public class StevenFace : MonoBehaviour
             {
                 teethNoColor[11] = m_teethcolor;
             }
-            if ((ResolutionHelper(teethRect13).Contains(new Vector2(tools.toolRect3.x + tools.toolRect2.width + 2f, tools.toolRect2.y + 20f))))
+            if ((ResolutionHelper(teethRect13).Contains(new Vector2(tools.toolRect2.x + tools.toolRect2.width + 2f, tools.toolRect2.y + 20f))))
             {
                 teethNoColor[12] = m_teethcolor;
             }

@@ -30,6 +30,10 @@ public class ToolsTests
 		game.Do("down 120 417", "move 146 252", "wait 0.2", "up", "wait 0.1");
 		Assert.Equal(new Color(1f, 0.75f, 0.8f, 1f), game.Drawn("tooth 5").Color);
 		Assert.Equal(Color.white, game.Drawn("tooth 6").Color);
+
+		// The decoration tool with no decoration chosen paints nothing, tooth 1 included.
+		game.Do("down 200 417", "move 66 252", "wait 0.2", "up", "wait 0.1");
+		Assert.Equal(Color.white, game.Drawn("tooth 1").Color);
 	}
 
 	[Fact]
