@@ -99,13 +99,12 @@ public static class GameStart
 		GameObject inApp = BuildInAppPurchese(stevenfaceGO, subscreenManager);
 
 		//----screens----
-		GameObject stevenScreenManager = Prefab("manager");
 		subscreenManager.AddComponent<ScreenManager>()._screens = new GameObject[] {
 			colorScreen, decorationScreen, BuildCoinsBuyScreen(), BuildLevelCompleteScreen() };
 		screenManager.AddComponent<ScreenManager>()._screens = new GameObject[] {
 			BuildTwoButtonScreen<level1script>("MainMenu", "Play", "Moregames"),
 			BuildLevalSelectionScreen(),
-			BuildCharactorScreen(stevenScreenManager),
+			BuildCharactorScreen(Prefab("manager")),
 			BuildTwoButtonScreen<ChartSelectionscript>("ChartSelection", "Play", "Moregames"),
 			BuildTwoButtonScreen<ChartSelectionscript>("level1", "Play", "Moregames"),
 			s_blankLevel,
@@ -508,7 +507,7 @@ public static class GameStart
 
 	// The patients to browse: next, previous, the patient (Steven starts), and a badge shown from the
 	// third patient on (its fourth child).
-	static GameObject BuildCharactorScreen(GameObject stevenScreenManager)
+	static GameObject BuildCharactorScreen(GameObject manager)
 	{
 		GameObject screen = Prefab("Steven");
 		charactorSelection characters = screen.AddComponent<charactorSelection>();
@@ -518,7 +517,7 @@ public static class GameStart
 		Picture("NewBadge", screen, 160, 60, 80, 30);
 		characters._imageObject = characters._charecterImageButton.gameObject;
 		characters._charImages = Textures("patient", 4);
-		characters.manager = stevenScreenManager;
+		characters.manager = manager;
 		return screen;
 	}
 
