@@ -26,7 +26,8 @@ public class Tools : MonoBehaviour
 	int m_iHeldTool;
 	Rect m_RTakenFrom;
 
-	//Lays both tools out at home and reads which of them are bought.
+	//Lays both tools out at home and reads which of them are bought. The level's tool set only gates
+	//the tray's tools: these two come after a patient is cured and need only buying.
 	public void DisplayTools(int toolsUnlockNo)
 	{
 		m_bTouch = true;
