@@ -2,11 +2,13 @@ using UnityEngine;
 
 /// <summary>
 /// The coin shop (CoinsBuy). Its free-coins button opens the video popup, which pays the coins and
-/// closes the shop; settouchenable lets the shop take taps again once the popup is done.
+/// closes the shop; settouchenable lets the shop take taps again once the popup is done. The popup
+/// belongs to the shop and goes when the shop goes.
 /// </summary>
 public class CoinsBuyScr : GUIItemsManager
 {
 	public GameObject _videoAdsPopUp;
+	private GameObject m_videoAdsPopUp;
 	private bool m_bTouch = true;
 
 	void Start()
@@ -28,7 +30,15 @@ public class CoinsBuyScr : GUIItemsManager
 		if (item.name == "FreeCoinsBtn")
 		{
 			m_bTouch = false;
-			Instantiate(_videoAdsPopUp);
+			m_videoAdsPopUp = (GameObject)Instantiate(_videoAdsPopUp);
+		}
+	}
+
+	void OnDisable()
+	{
+		if (m_videoAdsPopUp)
+		{
+			Destroy(m_videoAdsPopUp);
 		}
 	}
 }

@@ -34,7 +34,9 @@ public class ScreenManager : MonoBehaviour
 			Debug.LogError("ScreenManager " + name + " has no screen named '" + screenName + "'");
 			return;
 		}
-		ExitCurrentScreen();
+		ExitScreen(m_currentScreen);
+		// A screen is on screen once: the copy shown before, by this or another manager, goes.
+		ExitScreen(GameObject.Find(screenName + "(Clone)"));
 		m_currentScreen = (GameObject)Instantiate(screenPrefab);
 		GUIItemsManager itemsManager = m_currentScreen.GetComponent<GUIItemsManager>();
 		if (itemsManager != null)
@@ -45,24 +47,24 @@ public class ScreenManager : MonoBehaviour
 
 	public void closeScreenManager()
 	{
-		ExitCurrentScreen();
+		ExitScreen(m_currentScreen);
 		Destroy(gameObject);
 	}
 
-	void ExitCurrentScreen()
+	static void ExitScreen(GameObject screen)
 	{
-		if (!m_currentScreen)
+		if (!screen)
 		{
 			return;
 		}
-		GUIItemsManager itemsManager = m_currentScreen.GetComponent<GUIItemsManager>();
+		GUIItemsManager itemsManager = screen.GetComponent<GUIItemsManager>();
 		if (itemsManager != null)
 		{
 			itemsManager.Exit();
 		}
 		else
 		{
-			Destroy(m_currentScreen);
+			Destroy(screen);
 		}
 	}
 }

@@ -14,13 +14,22 @@ using UnityEngine;
 /// </summary>
 public class GameSession
 {
+	// What the engine stand-in caught in this test's sessions, and their PlayerPrefs files.
+	static readonly List<string> s_caught = new List<string>();
+	static readonly List<string> s_prefsFiles = new List<string>();
 	readonly StringWriter m_output = new StringWriter();
 	public readonly string PrefsFile;
 	public readonly Player Player;
 
-	public GameSession(string prefsFile = null)
+	public GameSession() : this(Path.Combine(Path.GetTempPath(), "dentist-test-" + Guid.NewGuid() + ".prefs"))
 	{
-		PrefsFile = prefsFile ?? Path.Combine(Path.GetTempPath(), "dentist-test-" + Guid.NewGuid() + ".prefs");
+	}
+
+	public GameSession(string prefsFile)
+	{
+		PrefsFile = prefsFile;
+		s_prefsFiles.Add(prefsFile);
+		KeepCaught();
 		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", PrefsFile);
 		NativePlugin.StoreAnswersPaid = false;
 		GameStart.Boot();
@@ -28,6 +37,47 @@ public class GameSession
 	}
 
 	public string Log { get { return m_output.ToString(); } }
+
+	// The first commit's GameSceneHandelor.OnApplicationQuit throws at each quit while
+	// BONUS_COINS_TIME is empty; any other exception is a fault.
+	static void KeepCaught()
+	{
+		foreach (string exception in Engine.Exceptions)
+		{
+			if (!exception.StartsWith("GameSceneHandelor.OnApplicationQuit: FormatException"))
+			{
+				s_caught.Add(exception);
+			}
+		}
+		Engine.Exceptions.Clear();
+	}
+
+	// Ends the test's sessions: deletes their PlayerPrefs files and returns what was caught.
+	public static List<string> EndAll()
+	{
+		KeepCaught();
+		foreach (string file in s_prefsFiles)
+		{
+			File.Delete(file);
+		}
+		s_prefsFiles.Clear();
+		List<string> caught = new List<string>(s_caught);
+		s_caught.Clear();
+		return caught;
+	}
+
+	public static int CountShown(string name)
+	{
+		int count = 0;
+		foreach (GameObject g in Engine.ActiveObjects())
+		{
+			if (g.name == name)
+			{
+				count++;
+			}
+		}
+		return count;
+	}
 
 	public GameSession Do(params string[] commands)
 	{
@@ -104,4 +154,16 @@ public class GameSession
 	}
 
 	public static int Coins { get { return PlayerPrefs.GetInt("TOTAL_COLLECTED_COINS"); } }
+}
+
+/// <summary>
+/// Base of the test classes: a test fails when the engine stand-in caught an exception in the game
+/// during it, and its PlayerPrefs files go when it ends.
+/// </summary>
+public class GameTests : IDisposable
+{
+	public void Dispose()
+	{
+		Xunit.Assert.Empty(GameSession.EndAll());
+	}
 }

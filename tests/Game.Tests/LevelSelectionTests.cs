@@ -3,7 +3,7 @@ using Headless;
 using UnityEngine;
 using Xunit;
 
-public class LevelSelectionTests
+public class LevelSelectionTests : GameTests
 {
 	// Patient buttons of level selection on the 320x480 screen, three a row.
 	static bool IsPatientButton(GUICall call)

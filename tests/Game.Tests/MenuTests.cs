@@ -3,7 +3,7 @@ using Headless;
 using UnityEngine;
 using Xunit;
 
-public class MenuTests
+public class MenuTests : GameTests
 {
 	[Fact]
 	public void LaunchInitialisesTheBridgeThenShowsTheMenuWithTheSeededCoins()

@@ -3,7 +3,7 @@ using Headless;
 using UnityEngine;
 using Xunit;
 
-public class PlayTests
+public class PlayTests : GameTests
 {
 	static readonly Color Brown = new Color(1, 1, 0, 1);
 	static readonly Color Green = new Color(0, 1, 0, 1);
@@ -145,7 +145,9 @@ public class PlayTests
 		game.Do("tap OkBtn", "wait 0.5");
 		Assert.False(GameSession.Shows("LevelCompletPopUp(Clone)"));
 		Assert.True(GameSession.Shows("LevelSelection"));
-		Assert.True(game.ShowsLabel("Scrape off the tartar") || game.ShowsLabel("Brush off the dirt"));
+		// Level 2's first patient: 7 stars and 60 coins.
+		Assert.True(game.ShowsLabel("7"));
+		Assert.True(game.ShowsLabel("60"));
 	}
 
 	[Fact]
@@ -197,10 +199,11 @@ public class PlayTests
 	[Fact]
 	public void BackKeyInPlayClosesItsScreensAndGoesToTheMenu()
 	{
-		GameSession game = new GameSession().ToLevelSelection().Play().Do("tap 295 20", "wait 0.1");
+		GameSession game = new GameSession().ToLevelSelection().Play().Do("tap 295 20", "wait 0.1", "tap FreeCoinsBtn", "wait 0.1");
 		Assert.True(GameSession.Shows("CoinsBuy(Clone)"));
 		game.Do("key Escape");
 		Assert.False(GameSession.Shows("CoinsBuy(Clone)"));
+		Assert.False(GameSession.Shows("VideoAdsPopUpInapp(Clone)"));
 		Assert.True(GameSession.Shows("Mainpage"));
 	}
 }

@@ -3,7 +3,7 @@ using Headless;
 using UnityEngine;
 using Xunit;
 
-public class ScreenTests
+public class ScreenTests : GameTests
 {
 	static ScreenManager SceneScreenManager()
 	{
@@ -57,7 +57,6 @@ public class ScreenTests
 		// Back starts disabled: a tap on it is not sent (it would step before the first patient).
 		Assert.Equal("previous locked", Engine.TextureOf(GameObject.Find("Back").guiTexture).name);
 		game.Do("tap Back", "tap forword");
-		Assert.Empty(Engine.Exceptions);
 		Assert.Equal("patient 2", Engine.TextureOf(GameObject.Find("Steven").guiTexture).name);
 		Assert.False(GameSession.Shows("NewBadge"));
 		game.Do("tap forword");

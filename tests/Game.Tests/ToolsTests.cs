@@ -2,7 +2,7 @@ using Headless;
 using UnityEngine;
 using Xunit;
 
-public class ToolsTests
+public class ToolsTests : GameTests
 {
 	// Cures level 1's first patient and turns to the colour and decoration tools.
 	static GameSession ToColourAndDecorationTools(int coins, params string[] boughtTools)
@@ -64,7 +64,6 @@ public class ToolsTests
 		Assert.Equal(100, GameSession.Coins);
 		Assert.Equal("TRUE", PlayerPrefs.GetString("TOTAL_DECORATION_OPEN63"));
 		Assert.True(GameSession.Shows("decorationbg(Clone)"));
-		Assert.Empty(Engine.Exceptions);
 	}
 
 	[Fact]
@@ -77,14 +76,14 @@ public class ToolsTests
 		Assert.Equal("TRUE", PlayerPrefs.GetString("TOTAL_COLOR_OPENED4"));
 		Assert.True(GameSession.Shows("Colorscreen(Clone)"));
 		Assert.Equal("colour 4", TextureOf("4"));
-		Assert.Empty(Engine.Exceptions);
 	}
 
 	[Fact]
 	public void TooFewCoinsOpenTheCoinShopAndCancelReopensTheColours()
 	{
 		GameSession game = ToColourAndDecorationTools(100, "TOOL8", "TOOL9").Do("tap 120 417", "wait 0.1", "tap 4", "wait 0.1", "tap 240 97", "wait 0.1");
-		Assert.True(GameSession.Shows("Colorscreen(Clone)"));
+		// Both the buy popup and the face load the colour screen; it is shown once.
+		Assert.Equal(1, GameSession.CountShown("Colorscreen(Clone)"));
 
 		game.Do("tap 4", "wait 0.1", "tap 160 382", "wait 0.6");
 		Assert.True(GameSession.Shows("CoinsBuy(Clone)"));
