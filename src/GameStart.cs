@@ -132,8 +132,7 @@ public static class GameStart
 		menu.TotalCoinCountTxt = ResizedText("TotalCoinCountTxt", mainPage, 225, 40, "");
 		menu.BonusCoinsBaseBtn = Item<GUIItem>("BonusCoinsBaseBtn", mainPage, menu, 60, 60, 90, 50).gameObject;
 		menu.BonusCoinsBaseBtn.AddComponent<ButtonAnimation1>().gameObj = menu.BonusCoinsBaseBtn;
-		menu.BonusCoin = Make("BonusCoin", mainPage);
-		menu.BonusCoin.transform.position = new Vector3(0.1f, 0.87f, 10);
+		menu.BonusCoin = Picture("BonusCoin", mainPage, 120, 60, 24, 24);
 		menu.BonusCoin.AddComponent<coinRotate>();
 		menu.BonusText = ResizedText("BonusText", mainPage, 60, 40, "Bonus");
 		menu.BonusTimeTxt = ResizedText("BonusTimeTxt", mainPage, 60, 80, "");
@@ -425,7 +424,13 @@ public static class GameStart
 		Picture("CoinsBuyBg", screen, 160, 240, 320, 480);
 		Item<GUIItem>("FreeCoinsBtn", screen, shop, 160, 240, 160, 60);
 		GameObject popUp = Prefab("VideoAdsPopUpInapp");
-		BuildVideoPopUp(popUp, popUp.AddComponent<VideoAdsPopUpManagerInapp>());
+		VideoAdsPopUpManagerInapp videoAds = popUp.AddComponent<VideoAdsPopUpManagerInapp>();
+		BuildVideoPopUp(popUp, videoAds);
+		// No code sets these texts, so the prefab carries them: the menu popup's, with the 20 coins
+		// this popup pays.
+		videoAds.CoincountForBouns.guiText.text = "You will get+20";
+		videoAds.bonusCoinCount.guiText.text = "you got : 20";
+		videoAds.BounsCoinCount1.guiText.text = "20";
 		shop._videoAdsPopUp = popUp;
 		return screen;
 	}

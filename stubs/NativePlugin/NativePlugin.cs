@@ -1,7 +1,7 @@
 // Stand-in for the phone's native plug-in (ads, store, analytics, mic), which can't be had here: it
-// shows no ads and takes no money. Ad, analytics, rate, share and more-games requests are answered
-// as done; the store answers every purchase unpaid unless a test's own call sets StoreAnswersPaid;
-// MicStatus "1" or "0" turns the mic on or off.
+// shows no ads and takes no money. The game sends it Initialize, ad (banner, full-screen and video)
+// and analytics requests, answered as done; the store answers every purchase unpaid unless a test's
+// own call sets StoreAnswersPaid; MicStatus "1" or "0" turns the mic on or off.
 using System;
 
 public static class NativePlugin

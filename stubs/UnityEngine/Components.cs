@@ -25,17 +25,17 @@ namespace UnityEngine
 			{
 				foreach (GameObject g in Scene.Objects(true))
 					foreach (Component c in g.components)
-						if (c is Camera cam && cam.isEnabled) return cam;
+						if (c is Camera && ((Camera)c).isEnabled) return (Camera)c;
 				return null;
 			}
 		}
 
-		public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
+		Rect viewRect = new Rect(0, 0, 1, 1);
 
-		internal override void CopyFrom(Component src, Dictionary<Object, Object> map)
+		public Rect rect
 		{
-			base.CopyFrom(src, map);
-			rect = ((Camera)src).rect;
+			get { return viewRect; }
+			set { viewRect = value; }
 		}
 	}
 
@@ -45,13 +45,20 @@ namespace UnityEngine
 		public bool HitTest(Vector3 screenPosition, Camera camera)
 		{
 			if (!isEnabled || !go || !go.ActiveInHierarchy) return false;
-			return this is GUITexture t && t.PixelRect().Contains(screenPosition);
+			return this is GUITexture && ((GUITexture)this).PixelRect().Contains(screenPosition);
 		}
 	}
 
 	public sealed class GUITexture : GUIElement
 	{
-		public Color color { get; set; } = new Color(0.5f, 0.5f, 0.5f, 0.5f);
+		Color tint = new Color(0.5f, 0.5f, 0.5f, 0.5f);
+
+		public Color color
+		{
+			get { return tint; }
+			set { tint = value; }
+		}
+
 		public Texture texture { internal get; set; }
 		public Rect pixelInset { get; set; }
 
@@ -77,8 +84,21 @@ namespace UnityEngine
 
 	public sealed class GUIText : GUIElement
 	{
-		public string text { internal get; set; } = "";
-		public Color color { internal get; set; } = Color.white;
+		string content = "";
+		Color tint = Color.white;
+
+		public string text
+		{
+			internal get { return content; }
+			set { content = value; }
+		}
+
+		public Color color
+		{
+			internal get { return tint; }
+			set { tint = value; }
+		}
+
 		public int fontSize { internal get; set; }
 		public Vector2 pixelOffset { get; set; }
 
@@ -96,18 +116,9 @@ namespace UnityEngine
 	public sealed class AudioSource : Behaviour
 	{
 		public AudioClip clip { internal get; set; }
-		public float volume { internal get; set; } = 1;
-		public bool loop { internal get; set; }
+		public float volume { set { } }
+		public bool loop { set { } }
 
 		public void Play() { Debug.Log("[sound] " + (clip ? clip.name : "none")); }
-
-		internal override void CopyFrom(Component src, Dictionary<Object, Object> map)
-		{
-			base.CopyFrom(src, map);
-			AudioSource a = (AudioSource)src;
-			clip = a.clip;
-			volume = a.volume;
-			loop = a.loop;
-		}
 	}
 }

@@ -55,7 +55,8 @@ namespace Headless
 			GUI.Reset();
 			UnityEngine.Random.source = new System.Random(0);
 			PlayerPrefs.Load();
-			Engine.scenes = scenes ?? new Action[0];
+			if (scenes == null) Engine.scenes = new Action[0];
+			else Engine.scenes = scenes;
 			if (Engine.scenes.Length > 0) SafeCall(Engine.scenes[0], "Engine.LoadLevel");
 		}
 
@@ -136,15 +137,23 @@ namespace Headless
 		}
 
 		// Messages: found by name, no parameters, on the most derived type declaring one.
-		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+		static readonly Dictionary<Type, Dictionary<string, MethodInfo>> methods = new Dictionary<Type, Dictionary<string, MethodInfo>>();
 
 		internal static MethodInfo FindMethod(Type type, string name)
 		{
-			if (methods.TryGetValue((type, name), out MethodInfo m)) return m;
+			Dictionary<string, MethodInfo> byName;
+			if (!methods.TryGetValue(type, out byName))
+			{
+				byName = new Dictionary<string, MethodInfo>();
+				methods[type] = byName;
+			}
+			MethodInfo m;
+			if (byName.TryGetValue(name, out m)) return m;
 			const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 			for (Type t = type; m == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
 				m = t.GetMethod(name, flags, null, Type.EmptyTypes, null);
-			return methods[(type, name)] = m;
+			byName[name] = m;
+			return m;
 		}
 
 		internal static void Message(MonoBehaviour b, string name)
@@ -155,14 +164,26 @@ namespace Headless
 
 		static void Call(MonoBehaviour b, MethodInfo m)
 		{
-			try { m.Invoke(b, BindingFlags.DoNotWrapExceptions, null, null, null); }
-			catch (Exception e) { Report(e, b.GetType().Name + "." + m.Name); }
+			try
+			{
+				m.Invoke(b, BindingFlags.DoNotWrapExceptions, null, null, null);
+			}
+			catch (Exception e)
+			{
+				Report(e, b.GetType().Name + "." + m.Name);
+			}
 		}
 
 		static void SafeCall(Action action, string where)
 		{
-			try { action(); }
-			catch (Exception e) { Report(e, where); }
+			try
+			{
+				action();
+			}
+			catch (Exception e)
+			{
+				Report(e, where);
+			}
 		}
 
 		static void Report(Exception e, string where)
@@ -206,7 +227,9 @@ namespace Headless
 				return false;
 			}
 			r.frame = inFrame ? frame + 1 : framesRun;
-			r.due = r.body.Current is WaitForSeconds w ? Now + w.seconds : 0;
+			WaitForSeconds w = r.body.Current as WaitForSeconds;
+			if (w != null) r.due = Now + w.seconds;
+			else r.due = 0;
 			return true;
 		}
 
@@ -255,7 +278,11 @@ namespace Headless
 			List<Invocation> due = invokes.Where(i => !i.dead && Now + Epsilon >= i.due).OrderBy(i => i.due).ToList();
 			foreach (Invocation i in due)
 			{
-				if (i.dead || i.owner.destroyed) { i.dead = true; continue; }
+				if (i.dead || i.owner.destroyed)
+				{
+					i.dead = true;
+					continue;
+				}
 				if (i.repeat) i.due += i.rate;
 				else i.dead = true;
 				Call(i.owner, i.method);
@@ -268,7 +295,7 @@ namespace Headless
 
 		public static UnityEngine.TextAsset TextAsset(string name, string text)
 		{
-			return new UnityEngine.TextAsset { name = name, content = text ?? "" };
+			return new UnityEngine.TextAsset { name = name, content = text == null ? "" : text };
 		}
 
 		public static void MouseDown(float x, float y)
@@ -287,9 +314,9 @@ namespace Headless
 
 		public static Rect ScreenRect(GUIElement element)
 		{
-			if (element is GUITexture t)
+			if (element is GUITexture)
 			{
-				Rect r = t.PixelRect();
+				Rect r = ((GUITexture)element).PixelRect();
 				return new Rect(r.x, ScreenHeight - r.y - r.height, r.width, r.height);
 			}
 			Vector3 p = element.transform.position;

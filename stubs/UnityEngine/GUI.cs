@@ -25,7 +25,9 @@ namespace UnityEngine
 
 	public sealed class GUISkin : Object
 	{
-		public GUIStyle label { get; } = new GUIStyle();
+		readonly GUIStyle labelStyle = new GUIStyle();
+
+		public GUIStyle label { get { return labelStyle; } }
 	}
 
 	public sealed class Event

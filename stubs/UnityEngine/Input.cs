@@ -31,7 +31,10 @@ namespace UnityEngine
 		{
 			mouse = nextMouse = new Vector2(0, 0);
 			down = up = nextDown = nextUp = false;
-			keysDown.Clear(); keysUp.Clear(); nextKeysDown.Clear(); nextKeysUp.Clear();
+			keysDown.Clear();
+			keysUp.Clear();
+			nextKeysDown.Clear();
+			nextKeysUp.Clear();
 		}
 
 		internal static void BeginFrame()
@@ -40,8 +43,12 @@ namespace UnityEngine
 			down = nextDown;
 			up = nextUp;
 			nextDown = nextUp = false;
-			(keysDown, nextKeysDown) = (nextKeysDown, keysDown);
-			(keysUp, nextKeysUp) = (nextKeysUp, keysUp);
+			HashSet<KeyCode> swap = keysDown;
+			keysDown = nextKeysDown;
+			nextKeysDown = swap;
+			swap = keysUp;
+			keysUp = nextKeysUp;
+			nextKeysUp = swap;
 		}
 
 		internal static void EndFrame()
@@ -74,7 +81,7 @@ namespace UnityEngine
 
 	public sealed class Debug
 	{
-		public static void Log(object message) { Engine.Log.WriteLine(message?.ToString()); }
+		public static void Log(object message) { Engine.Log.WriteLine(message == null ? null : message.ToString()); }
 		public static void LogError(object message) { Engine.Log.WriteLine("ERROR: " + message); }
 	}
 
@@ -84,14 +91,28 @@ namespace UnityEngine
 		static readonly Dictionary<string, object> values = new Dictionary<string, object>();
 		static bool changed;
 
-		public static int GetInt(string key) { return values.TryGetValue(key, out object v) && v is int i ? i : 0; }
+		public static int GetInt(string key)
+		{
+			object v;
+			if (values.TryGetValue(key, out v) && v is int) return (int)v;
+			return 0;
+		}
+
 		public static void SetInt(string key, int value) { Set(key, value); }
-		public static string GetString(string key) { return values.TryGetValue(key, out object v) && v is string s ? s : ""; }
-		public static void SetString(string key, string value) { Set(key, value ?? ""); }
+
+		public static string GetString(string key)
+		{
+			object v;
+			if (values.TryGetValue(key, out v) && v is string) return (string)v;
+			return "";
+		}
+
+		public static void SetString(string key, string value) { Set(key, value == null ? "" : value); }
 
 		static void Set(string key, object value)
 		{
-			if (values.TryGetValue(key, out object old) && old.Equals(value)) return;
+			object old;
+			if (values.TryGetValue(key, out old) && old.Equals(value)) return;
 			values[key] = value;
 			changed = true;
 		}
@@ -117,7 +138,8 @@ namespace UnityEngine
 				string[] part = line.Split('\t');
 				if (part.Length != 3) continue;
 				string key = Unescape(part[1]);
-				if (part[0] == "i" && int.TryParse(part[2], NumberStyles.Integer, CultureInfo.InvariantCulture, out int i)) values[key] = i;
+				int i;
+				if (part[0] == "i" && int.TryParse(part[2], NumberStyles.Integer, CultureInfo.InvariantCulture, out i)) values[key] = i;
 				else if (part[0] == "s") values[key] = Unescape(part[2]);
 			}
 		}
@@ -129,7 +151,9 @@ namespace UnityEngine
 			StringBuilder text = new StringBuilder();
 			foreach (KeyValuePair<string, object> pair in values)
 			{
-				string value = pair.Value is int i ? i.ToString(CultureInfo.InvariantCulture) : Escape((string)pair.Value);
+				string value;
+				if (pair.Value is int) value = ((int)pair.Value).ToString(CultureInfo.InvariantCulture);
+				else value = Escape((string)pair.Value);
 				text.Append(pair.Value is int ? "i" : "s").Append('\t').Append(Escape(pair.Key)).Append('\t').Append(value).Append('\n');
 			}
 			try
@@ -139,7 +163,11 @@ namespace UnityEngine
 				File.WriteAllText(path, text.ToString());
 				changed = false;
 			}
-			catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+			catch (IOException e)
+			{
+				Debug.LogError("PlayerPrefs could not be saved to " + path + ": " + e.Message);
+			}
+			catch (UnauthorizedAccessException e)
 			{
 				Debug.LogError("PlayerPrefs could not be saved to " + path + ": " + e.Message);
 			}

@@ -8,14 +8,18 @@ namespace UnityEngine
 		public float x;
 		public float y;
 
-		public Vector2(float x, float y) { this.x = x; this.y = y; }
+		public Vector2(float x, float y)
+		{
+			this.x = x;
+			this.y = y;
+		}
 
 		public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
 		public static bool operator ==(Vector2 a, Vector2 b) { return a.x == b.x && a.y == b.y; }
 		public static bool operator !=(Vector2 a, Vector2 b) { return !(a == b); }
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
 
-		public override bool Equals(object o) { return o is Vector2 v && this == v; }
+		public override bool Equals(object o) { return o is Vector2 && this == (Vector2)o; }
 		public override int GetHashCode() { return HashCode.Combine(x, y); }
 	}
 
@@ -25,7 +29,12 @@ namespace UnityEngine
 		public float y;
 		public float z;
 
-		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
+		public Vector3(float x, float y, float z)
+		{
+			this.x = x;
+			this.y = y;
+			this.z = z;
+		}
 
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
 
@@ -47,7 +56,13 @@ namespace UnityEngine
 		public float b;
 		public float a;
 
-		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+		public Color(float r, float g, float b, float a)
+		{
+			this.r = r;
+			this.g = g;
+			this.b = b;
+			this.a = a;
+		}
 
 		public static Color white { get { return new Color(1, 1, 1, 1); } }
 		public static Color black { get { return new Color(0, 0, 0, 1); } }
@@ -64,22 +79,51 @@ namespace UnityEngine
 
 		public Rect(float x, float y, float width, float height)
 		{
-			mX = x; mY = y; mWidth = width; mHeight = height;
+			mX = x;
+			mY = y;
+			mWidth = width;
+			mHeight = height;
 		}
 
-		public float x { get { return mX; } set { mX = value; } }
-		public float y { get { return mY; } set { mY = value; } }
-		public float width { get { return mWidth; } set { mWidth = value; } }
-		public float height { get { return mHeight; } set { mHeight = value; } }
+		public float x
+		{
+			get { return mX; }
+			set { mX = value; }
+		}
+
+		public float y
+		{
+			get { return mY; }
+			set { mY = value; }
+		}
+
+		public float width
+		{
+			get { return mWidth; }
+			set { mWidth = value; }
+		}
+
+		public float height
+		{
+			get { return mHeight; }
+			set { mHeight = value; }
+		}
 
 		public Vector2 center
 		{
-			set { mX = value.x - mWidth / 2; mY = value.y - mHeight / 2; }
+			set
+			{
+				mX = value.x - mWidth / 2;
+				mY = value.y - mHeight / 2;
+			}
 		}
 
 		public void Set(float x, float y, float width, float height)
 		{
-			mX = x; mY = y; mWidth = width; mHeight = height;
+			mX = x;
+			mY = y;
+			mWidth = width;
+			mHeight = height;
 		}
 
 		public bool Contains(Vector2 point)
@@ -96,7 +140,7 @@ namespace UnityEngine
 
 		public static bool operator !=(Rect a, Rect b) { return !(a == b); }
 
-		public override bool Equals(object o) { return o is Rect r && this == r; }
+		public override bool Equals(object o) { return o is Rect && this == (Rect)o; }
 		public override int GetHashCode() { return HashCode.Combine(mX, mY, mWidth, mHeight); }
 	}
 

@@ -31,15 +31,14 @@ namespace UnityEngine
 		public static Object Instantiate(Object original)
 		{
 			if (!original) throw new ArgumentException("The Object you want to instantiate is null.");
-			if (original is GameObject || original is Component) return Scene.Instantiate(original);
-			Object copy = (Object)original.MemberwiseClone();
-			copy.objectName += "(Clone)";
-			return copy;
+			return Scene.Instantiate(original);
 		}
 
 		public static void DontDestroyOnLoad(Object target)
 		{
-			GameObject go = target as GameObject ?? (target is Component c ? c.go : null);
+			GameObject go = null;
+			if (target is GameObject) go = (GameObject)target;
+			else if (target is Component) go = ((Component)target).go;
 			if (go) Scene.RootOf(go).keep = true;
 		}
 
@@ -58,7 +57,8 @@ namespace UnityEngine
 
 		public override bool Equals(object o)
 		{
-			return o is Object other ? this == other : o == null && destroyed;
+			if (o is Object) return this == (Object)o;
+			return o == null && destroyed;
 		}
 
 		public override int GetHashCode() { return RuntimeHelpers.GetHashCode(this); }
@@ -68,7 +68,14 @@ namespace UnityEngine
 	{
 		internal GameObject go;
 
-		internal override Object NameOwner { get { return (Object)go ?? this; } }
+		internal override Object NameOwner
+		{
+			get
+			{
+				if (ReferenceEquals(go, null)) return this;
+				return go;
+			}
+		}
 
 		public Transform transform { get { return go.transform; } }
 		public GameObject gameObject { get { return go; } }
@@ -92,7 +99,7 @@ namespace UnityEngine
 			{
 				if (isEnabled == value) return;
 				isEnabled = value;
-				if (this is MonoBehaviour b) b.Refresh();
+				if (this is MonoBehaviour) ((MonoBehaviour)this).Refresh();
 			}
 		}
 
@@ -140,29 +147,27 @@ namespace UnityEngine
 
 		public static void print(object message) { Debug.Log(message); }
 
-		// Copies enabled, public fields and [SerializeField] fields, pointing references into the
-		// copied tree at their copies.
+		// Copies enabled and public fields, pointing references into the copied tree at their copies.
 		internal override void CopyFrom(Component src, Dictionary<Object, Object> map)
 		{
 			base.CopyFrom(src, map);
-			const BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+			const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly;
 			for (Type t = GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-				foreach (FieldInfo f in t.GetFields(all))
-					if (f.IsPublic || IsSerialized(f))
-						f.SetValue(this, Remap(f.GetValue(src), map));
-		}
-
-		static bool IsSerialized(FieldInfo f)
-		{
-			foreach (CustomAttributeData a in f.CustomAttributes)
-				if (a.AttributeType.Name == "SerializeField" || a.AttributeType.Name == "SerializeFieldAttribute") return true;
-			return false;
+				foreach (FieldInfo f in t.GetFields(flags))
+					f.SetValue(this, Remap(f.GetValue(src), map));
 		}
 
 		static object Remap(object value, Dictionary<Object, Object> map)
 		{
-			if (value is Object o) return map.TryGetValue(o, out Object copy) ? copy : o;
-			if (value is Array a && a.Rank == 1)
+			if (value is Object)
+			{
+				Object o = (Object)value;
+				Object copy;
+				if (map.TryGetValue(o, out copy)) return copy;
+				return o;
+			}
+			Array a = value as Array;
+			if (a != null && a.Rank == 1)
 			{
 				Array copy = (Array)a.Clone();
 				for (int i = 0; i < a.Length; i++) copy.SetValue(Remap(a.GetValue(i), map), i);
@@ -221,14 +226,14 @@ namespace UnityEngine
 		{
 			T c = (T)Activator.CreateInstance(typeof(T), true);
 			Attach(c);
-			if (c is MonoBehaviour b && ActiveInHierarchy) Scene.Wake(b);
+			if (c is MonoBehaviour && ActiveInHierarchy) Scene.Wake((MonoBehaviour)(Component)c);
 			return c;
 		}
 
 		public T GetComponent<T>() where T : Component
 		{
 			foreach (Component c in components)
-				if (c is T found) return found;
+				if (c is T) return (T)c;
 			return null;
 		}
 
@@ -258,7 +263,13 @@ namespace UnityEngine
 			set { localPosition = ReferenceEquals(parent, null) ? value : value - parent.position; }
 		}
 
-		public Vector3 localScale { get; set; } = Vector3.one;
+		Vector3 scale = Vector3.one;
+
+		public Vector3 localScale
+		{
+			get { return scale; }
+			set { scale = value; }
+		}
 
 		public Transform FindChild(string name)
 		{
@@ -321,7 +332,7 @@ namespace UnityEngine
 			List<MonoBehaviour> list = new List<MonoBehaviour>();
 			foreach (GameObject g in Objects(true))
 				foreach (Component c in g.components)
-					if (c is MonoBehaviour b) list.Add(b);
+					if (c is MonoBehaviour) list.Add((MonoBehaviour)c);
 			return list;
 		}
 
@@ -359,7 +370,7 @@ namespace UnityEngine
 		static void Activate(GameObject g)
 		{
 			foreach (Component c in g.components.ToArray())
-				if (c is MonoBehaviour b && g.ActiveInHierarchy) Wake(b);
+				if (c is MonoBehaviour && g.ActiveInHierarchy) Wake((MonoBehaviour)c);
 			foreach (Transform child in g.tf.children.ToArray())
 				if (child.go.activeSelf && g.ActiveInHierarchy) Activate(child.go);
 		}
@@ -368,7 +379,8 @@ namespace UnityEngine
 		{
 			foreach (Component c in g.components.ToArray())
 			{
-				if (!(c is MonoBehaviour b) || g.ActiveInHierarchy) continue;
+				if (!(c is MonoBehaviour) || g.ActiveInHierarchy) continue;
+				MonoBehaviour b = (MonoBehaviour)c;
 				b.Refresh();
 				Engine.StopRoutines(b);
 			}
@@ -399,17 +411,19 @@ namespace UnityEngine
 		internal static void DestroyNow(Object o)
 		{
 			if (!o) return;
-			if (o is GameObject g)
+			if (o is GameObject)
 			{
+				GameObject g = (GameObject)o;
 				Disable(g);
 				Detach(g);
 				MarkDestroyed(g);
 			}
-			else if (o is Transform t)
-				Debug.LogError("Can't destroy Transform component of '" + t.name + "'. Destroy the game object instead.");
-			else if (o is Component c)
+			else if (o is Transform)
+				Debug.LogError("Can't destroy Transform component of '" + o.name + "'. Destroy the game object instead.");
+			else if (o is Component)
 			{
-				if (c is MonoBehaviour b) b.SetLive(false);
+				Component c = (Component)o;
+				if (c is MonoBehaviour) ((MonoBehaviour)c).SetLive(false);
 				c.go.components.Remove(c);
 				c.destroyed = true;
 			}
@@ -419,7 +433,7 @@ namespace UnityEngine
 		static void Disable(GameObject g)
 		{
 			foreach (Component c in g.components.ToArray())
-				if (c is MonoBehaviour b) b.SetLive(false);
+				if (c is MonoBehaviour) ((MonoBehaviour)c).SetLive(false);
 			foreach (Transform child in g.tf.children.ToArray()) Disable(child.go);
 		}
 
@@ -433,12 +447,14 @@ namespace UnityEngine
 		// Copies the whole tree first, then activates the clone.
 		internal static Object Instantiate(Object original)
 		{
-			GameObject src = original as GameObject ?? ((Component)original).go;
+			GameObject src;
+			if (original is GameObject) src = (GameObject)original;
+			else src = ((Component)original).go;
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
 			GameObject clone = CloneTree(src, null, map);
 			clone.objectName = src.objectName + "(Clone)";
 			foreach (KeyValuePair<Object, Object> pair in map)
-				if (pair.Key is Component c) ((Component)pair.Value).CopyFrom(c, map);
+				if (pair.Key is Component) ((Component)pair.Value).CopyFrom((Component)pair.Key, map);
 			AddRoot(clone);
 			if (clone.ActiveInHierarchy) Activate(clone);
 			return map[original];

@@ -21,7 +21,11 @@ namespace Headless
 
 		public bool Do(string line)
 		{
-			bool goOn = Execute((line ?? "").Trim());
+			if (line == null)
+			{
+				line = "";
+			}
+			bool goOn = Execute(line.Trim());
 			Engine.SavePrefs();
 			return goOn && !Engine.Quitting;
 		}
@@ -41,6 +45,7 @@ namespace Headless
 			if (word.Length == 0) return true;
 			string rest = line.Substring(word[0].Length).Trim();
 			float x = 0, y = 0;
+			float seconds = 0;
 			bool twoNumbers = word.Length == 3 && Number(word[1], out x) & Number(word[2], out y);
 			switch (word[0])
 			{
@@ -77,7 +82,7 @@ namespace Headless
 					Engine.Frame();
 					return true;
 				case "wait":
-					if (word.Length != 2 || !Number(word[1], out float seconds)) break;
+					if (word.Length != 2 || !Number(word[1], out seconds)) break;
 					Engine.Run(seconds);
 					return true;
 				case "screen":
@@ -112,6 +117,8 @@ namespace Headless
 				GUITexture t = g.guiTexture;
 				if (g.name != name || t == null || !t.enabled) continue;
 				Rect r = Engine.ScreenRect(t);
+				// A finger can't touch an item wholly off the screen.
+				if (r.x + r.width <= 0 || r.x >= Engine.ScreenWidth || r.y + r.height <= 0 || r.y >= Engine.ScreenHeight) continue;
 				Tap(r.x + r.width / 2, r.y + r.height / 2);
 				return;
 			}
@@ -121,18 +128,29 @@ namespace Headless
 		void PrintScreen()
 		{
 			output.WriteLine("screen " + Engine.ScreenWidth + "x" + Engine.ScreenHeight + " at t=" + Engine.Elapsed.ToString("0.00", Inv) + "s");
+			Camera camera = Camera.main;
+			if (camera != null)
+			{
+				Rect v = camera.rect;
+				output.WriteLine(string.Format(Inv, "camera rect ({0:0.###},{1:0.###},{2:0.###},{3:0.###})", v.x, v.y, v.width, v.height));
+			}
 			foreach (GameObject g in Engine.ActiveObjects())
 			{
 				GUITexture t = g.guiTexture;
 				if (t != null && t.enabled) output.WriteLine("item " + g.name + " " + Format(Engine.ScreenRect(t)));
 				GUIText text = g.guiText;
-				if (text != null && text.enabled) output.WriteLine("text " + g.name + " \"" + Engine.TextOf(text) + "\"");
+				if (text != null && text.enabled)
+				{
+					Vector2 o = text.pixelOffset;
+					output.WriteLine(string.Format(Inv, "text {0} \"{1}\" offset ({2:0.##},{3:0.##})", g.name, Engine.TextOf(text), o.x, o.y));
+				}
 			}
 			foreach (GUICall c in Engine.LastGUI)
 			{
 				string line = "gui " + c.Kind;
 				if (c.Kind == "label") line += " \"" + c.Text + "\"";
-				if (c.Kind == "texture") line += " " + (c.Text ?? "none");
+				if (c.Kind == "texture" && c.Text == null) line += " none";
+				else if (c.Kind == "texture") line += " " + c.Text;
 				line += " " + Format(c.Rect);
 				if (c.Kind == "button" && c.Text != null) line += " " + c.Text;
 				Color w = Color.white;
