@@ -25,7 +25,8 @@ namespace UnityEngine
 			{
 				foreach (GameObject g in Scene.Objects(true))
 					foreach (Component c in g.components)
-						if (c is Camera && ((Camera)c).isEnabled) return (Camera)c;
+						if (c is Camera && ((Camera)c).isEnabled)
+							return (Camera)c;
 				return null;
 			}
 		}
@@ -44,7 +45,8 @@ namespace UnityEngine
 		// screenPosition in pixels, y up; the camera is ignored.
 		public bool HitTest(Vector3 screenPosition, Camera camera)
 		{
-			if (!isEnabled || !go || !go.ActiveInHierarchy) return false;
+			if (!isEnabled || !go || !go.ActiveInHierarchy)
+				return false;
 			return this is GUITexture && ((GUITexture)this).PixelRect().Contains(screenPosition);
 		}
 	}

@@ -39,7 +39,8 @@ namespace Headless
 
 		public static void Boot(params Action[] scenes)
 		{
-			foreach (GameObject g in Scene.roots) Scene.MarkDestroyed(g);
+			foreach (GameObject g in Scene.roots)
+				Scene.MarkDestroyed(g);
 			Scene.roots.Clear();
 			pendingDestroy.Clear();
 			routines.Clear();
@@ -55,9 +56,12 @@ namespace Headless
 			GUI.Reset();
 			UnityEngine.Random.source = new System.Random(0);
 			PlayerPrefs.Load();
-			if (scenes == null) Engine.scenes = new Action[0];
-			else Engine.scenes = scenes;
-			if (Engine.scenes.Length > 0) SafeCall(Engine.scenes[0], "Engine.LoadLevel");
+			if (scenes == null)
+				Engine.scenes = new Action[0];
+			else
+				Engine.scenes = scenes;
+			if (Engine.scenes.Length > 0)
+				SafeCall(Engine.scenes[0], "Engine.LoadLevel");
 		}
 
 		public static void Frame()
@@ -88,9 +92,11 @@ namespace Headless
 			{
 				UObject[] batch = pendingDestroy.ToArray();
 				pendingDestroy.Clear();
-				foreach (UObject o in batch) Scene.DestroyNow(o);
+				foreach (UObject o in batch)
+					Scene.DestroyNow(o);
 			}
-			if (levelToLoad >= 0) LoadLevel();
+			if (levelToLoad >= 0)
+				LoadLevel();
 			inFrame = false;
 			framesRun++;
 		}
@@ -98,7 +104,8 @@ namespace Headless
 		public static void Run(float seconds)
 		{
 			int frames = Math.Max(1, (int)Math.Ceiling(seconds * 60.0 - 1e-4));
-			for (int i = 0; i < frames; i++) Frame();
+			for (int i = 0; i < frames; i++)
+				Frame();
 		}
 
 		static void LoadLevel()
@@ -111,7 +118,8 @@ namespace Headless
 				return;
 			}
 			foreach (GameObject root in Scene.roots.ToArray())
-				if (!root.keep) Scene.DestroyNow(root);
+				if (!root.keep)
+					Scene.DestroyNow(root);
 			SafeCall(scenes[n], "Engine.LoadLevel");
 		}
 
@@ -119,7 +127,8 @@ namespace Headless
 		static void Broadcast(string message)
 		{
 			foreach (MonoBehaviour b in Scene.Behaviours())
-				if (b.started && b.live && !b.destroyed) Message(b, message);
+				if (b.started && b.live && !b.destroyed)
+					Message(b, message);
 		}
 
 		static void RunGUI()
@@ -129,7 +138,8 @@ namespace Headless
 			List<MonoBehaviour> list = Scene.Behaviours().Where(b => b.started && b.live).OrderBy(b => b.guiDepth).ToList();
 			foreach (MonoBehaviour b in list)
 			{
-				if (!b.live || b.destroyed) continue;
+				if (!b.live || b.destroyed)
+					continue;
 				GUI.BeginBehaviour(b);
 				Message(b, "OnGUI");
 			}
@@ -148,7 +158,8 @@ namespace Headless
 				methods[type] = byName;
 			}
 			MethodInfo m;
-			if (byName.TryGetValue(name, out m)) return m;
+			if (byName.TryGetValue(name, out m))
+				return m;
 			const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 			for (Type t = type; m == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
 				m = t.GetMethod(name, flags, null, Type.EmptyTypes, null);
@@ -159,7 +170,8 @@ namespace Headless
 		internal static void Message(MonoBehaviour b, string name)
 		{
 			MethodInfo m = FindMethod(b.GetType(), name);
-			if (m != null) Call(b, m);
+			if (m != null)
+				Call(b, m);
 		}
 
 		static void Call(MonoBehaviour b, MethodInfo m)
@@ -209,7 +221,8 @@ namespace Headless
 		{
 			Routine r = new Routine { owner = b, body = body };
 			routines.Add(r);
-			if (!Step(r)) r.dead = true;
+			if (!Step(r))
+				r.dead = true;
 		}
 
 		// Runs a routine to its next yield; false when it ended or threw.
@@ -217,34 +230,41 @@ namespace Headless
 		{
 			try
 			{
-				if (!r.body.MoveNext()) return false;
+				if (!r.body.MoveNext())
+					return false;
 			}
 			catch (Exception e)
 			{
 				string n = r.body == null ? "StartCoroutine" : r.body.GetType().Name;
-				if (n.StartsWith("<") && n.IndexOf('>') > 0) n = n.Substring(1, n.IndexOf('>') - 1);
+				if (n.StartsWith("<") && n.IndexOf('>') > 0)
+					n = n.Substring(1, n.IndexOf('>') - 1);
 				Report(e, r.owner.GetType().Name + "." + n);
 				return false;
 			}
 			r.frame = inFrame ? frame + 1 : framesRun;
 			WaitForSeconds w = r.body.Current as WaitForSeconds;
-			if (w != null) r.due = Now + w.seconds;
-			else r.due = 0;
+			if (w != null)
+				r.due = Now + w.seconds;
+			else
+				r.due = 0;
 			return true;
 		}
 
 		internal static void StopRoutines(MonoBehaviour b)
 		{
 			foreach (Routine r in routines)
-				if (r.owner == (object)b) r.dead = true;
+				if (r.owner == (object)b)
+					r.dead = true;
 		}
 
 		static void RunRoutines()
 		{
 			foreach (Routine r in routines.ToArray())
 			{
-				if (r.dead || r.owner.destroyed) r.dead = true;
-				else if (frame >= r.frame && Now + Epsilon >= r.due && !Step(r)) r.dead = true;
+				if (r.dead || r.owner.destroyed)
+					r.dead = true;
+				else if (frame >= r.frame && Now + Epsilon >= r.due && !Step(r))
+					r.dead = true;
 			}
 			routines.RemoveAll(r => r.dead);
 		}
@@ -283,8 +303,10 @@ namespace Headless
 					i.dead = true;
 					continue;
 				}
-				if (i.repeat) i.due += i.rate;
-				else i.dead = true;
+				if (i.repeat)
+					i.due += i.rate;
+				else
+					i.dead = true;
 				Call(i.owner, i.method);
 			}
 			invokes.RemoveAll(i => i.dead || i.owner.destroyed);

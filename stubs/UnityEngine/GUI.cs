@@ -85,7 +85,8 @@ namespace UnityEngine
 		public static bool Button(Rect position, Texture image, GUIStyle style)
 		{
 			Rect r = Record("button", position, NameOf(image));
-			if (clickUsed || !Input.up || !r.Contains(Input.mouse)) return false;
+			if (clickUsed || !Input.up || !r.Contains(Input.mouse))
+				return false;
 			clickUsed = true;
 			return true;
 		}
@@ -100,12 +101,14 @@ namespace UnityEngine
 
 		public static void EndGroup()
 		{
-			if (groups.Count > 0) groups.Pop();
+			if (groups.Count > 0)
+				groups.Pop();
 		}
 
 		static Rect Place(Rect r)
 		{
-			if (groups.Count == 0) return r;
+			if (groups.Count == 0)
+				return r;
 			Vector2 o = groups.Peek();
 			return new Rect(r.x + o.x, r.y + o.y, r.width, r.height);
 		}

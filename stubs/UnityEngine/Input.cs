@@ -94,7 +94,8 @@ namespace UnityEngine
 		public static int GetInt(string key)
 		{
 			object v;
-			if (values.TryGetValue(key, out v) && v is int) return (int)v;
+			if (values.TryGetValue(key, out v) && v is int)
+				return (int)v;
 			return 0;
 		}
 
@@ -103,7 +104,8 @@ namespace UnityEngine
 		public static string GetString(string key)
 		{
 			object v;
-			if (values.TryGetValue(key, out v) && v is string) return (string)v;
+			if (values.TryGetValue(key, out v) && v is string)
+				return (string)v;
 			return "";
 		}
 
@@ -112,7 +114,8 @@ namespace UnityEngine
 		static void Set(string key, object value)
 		{
 			object old;
-			if (values.TryGetValue(key, out old) && old.Equals(value)) return;
+			if (values.TryGetValue(key, out old) && old.Equals(value))
+				return;
 			values[key] = value;
 			changed = true;
 		}
@@ -120,7 +123,8 @@ namespace UnityEngine
 		internal static string FilePath()
 		{
 			string path = Environment.GetEnvironmentVariable("UNITY_PLAYERPREFS");
-			if (!string.IsNullOrEmpty(path)) return path;
+			if (!string.IsNullOrEmpty(path))
+				return path;
 			string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
 			if (string.IsNullOrEmpty(config))
 				config = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".config");
@@ -132,28 +136,35 @@ namespace UnityEngine
 			values.Clear();
 			changed = false;
 			string path = FilePath();
-			if (!File.Exists(path)) return;
+			if (!File.Exists(path))
+				return;
 			foreach (string line in File.ReadAllLines(path))
 			{
 				string[] part = line.Split('\t');
-				if (part.Length != 3) continue;
+				if (part.Length != 3)
+					continue;
 				string key = Unescape(part[1]);
 				int i;
-				if (part[0] == "i" && int.TryParse(part[2], NumberStyles.Integer, CultureInfo.InvariantCulture, out i)) values[key] = i;
-				else if (part[0] == "s") values[key] = Unescape(part[2]);
+				if (part[0] == "i" && int.TryParse(part[2], NumberStyles.Integer, CultureInfo.InvariantCulture, out i))
+					values[key] = i;
+				else if (part[0] == "s")
+					values[key] = Unescape(part[2]);
 			}
 		}
 
 		internal static void Save()
 		{
-			if (!changed) return;
+			if (!changed)
+				return;
 			string path = FilePath();
 			StringBuilder text = new StringBuilder();
 			foreach (KeyValuePair<string, object> pair in values)
 			{
 				string value;
-				if (pair.Value is int) value = ((int)pair.Value).ToString(CultureInfo.InvariantCulture);
-				else value = Escape((string)pair.Value);
+				if (pair.Value is int)
+					value = ((int)pair.Value).ToString(CultureInfo.InvariantCulture);
+				else
+					value = Escape((string)pair.Value);
 				text.Append(pair.Value is int ? "i" : "s").Append('\t').Append(Escape(pair.Key)).Append('\t').Append(value).Append('\n');
 			}
 			try
@@ -202,9 +213,11 @@ namespace UnityEngine
 
 		public static void Quit()
 		{
-			if (Engine.Quitting) return;
+			if (Engine.Quitting)
+				return;
 			Engine.Quitting = true;
-			foreach (MonoBehaviour b in Scene.Behaviours()) Engine.Message(b, "OnApplicationQuit");
+			foreach (MonoBehaviour b in Scene.Behaviours())
+				Engine.Message(b, "OnApplicationQuit");
 			Engine.SavePrefs();
 		}
 

@@ -148,7 +148,8 @@ namespace UnityEngine
 	{
 		public static float MoveTowards(float current, float target, float maxDelta)
 		{
-			if (Math.Abs(target - current) <= maxDelta) return target;
+			if (Math.Abs(target - current) <= maxDelta)
+				return target;
 			return current + Math.Sign(target - current) * maxDelta;
 		}
 	}

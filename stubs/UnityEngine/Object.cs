@@ -25,21 +25,26 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj)
 		{
-			if (obj) Engine.pendingDestroy.Add(obj);
+			if (obj)
+				Engine.pendingDestroy.Add(obj);
 		}
 
 		public static Object Instantiate(Object original)
 		{
-			if (!original) throw new ArgumentException("The Object you want to instantiate is null.");
+			if (!original)
+				throw new ArgumentException("The Object you want to instantiate is null.");
 			return Scene.Instantiate(original);
 		}
 
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject go = null;
-			if (target is GameObject) go = (GameObject)target;
-			else if (target is Component) go = ((Component)target).go;
-			if (go) Scene.RootOf(go).keep = true;
+			if (target is GameObject)
+				go = (GameObject)target;
+			else if (target is Component)
+				go = ((Component)target).go;
+			if (go)
+				Scene.RootOf(go).keep = true;
 		}
 
 		public static implicit operator bool(Object exists)
@@ -49,7 +54,8 @@ namespace UnityEngine
 
 		public static bool operator ==(Object x, Object y)
 		{
-			if (ReferenceEquals(x, null) || ReferenceEquals(y, null)) return !x && !y;
+			if (ReferenceEquals(x, null) || ReferenceEquals(y, null))
+				return !x && !y;
 			return ReferenceEquals(x, y);
 		}
 
@@ -57,7 +63,8 @@ namespace UnityEngine
 
 		public override bool Equals(object o)
 		{
-			if (o is Object) return this == (Object)o;
+			if (o is Object)
+				return this == (Object)o;
 			return o == null && destroyed;
 		}
 
@@ -72,7 +79,8 @@ namespace UnityEngine
 		{
 			get
 			{
-				if (ReferenceEquals(go, null)) return this;
+				if (ReferenceEquals(go, null))
+					return this;
 				return go;
 			}
 		}
@@ -97,9 +105,11 @@ namespace UnityEngine
 			internal get { return isEnabled; }
 			set
 			{
-				if (isEnabled == value) return;
+				if (isEnabled == value)
+					return;
 				isEnabled = value;
-				if (this is MonoBehaviour) ((MonoBehaviour)this).Refresh();
+				if (this is MonoBehaviour)
+					((MonoBehaviour)this).Refresh();
 			}
 		}
 
@@ -123,7 +133,8 @@ namespace UnityEngine
 
 		internal void SetLive(bool value)
 		{
-			if (live == value) return;
+			if (live == value)
+				return;
 			live = value;
 			Engine.Message(this, value ? "OnEnable" : "OnDisable");
 		}
@@ -163,14 +174,16 @@ namespace UnityEngine
 			{
 				Object o = (Object)value;
 				Object copy;
-				if (map.TryGetValue(o, out copy)) return copy;
+				if (map.TryGetValue(o, out copy))
+					return copy;
 				return o;
 			}
 			Array a = value as Array;
 			if (a != null && a.Rank == 1)
 			{
 				Array copy = (Array)a.Clone();
-				for (int i = 0; i < a.Length; i++) copy.SetValue(Remap(a.GetValue(i), map), i);
+				for (int i = 0; i < a.Length; i++)
+					copy.SetValue(Remap(a.GetValue(i), map), i);
 				return copy;
 			}
 			return value;
@@ -198,7 +211,8 @@ namespace UnityEngine
 			objectName = name;
 			order = ++Scene.created;
 			Attach(tf);
-			if (root) Scene.AddRoot(this);
+			if (root)
+				Scene.AddRoot(this);
 		}
 
 		internal bool ActiveInHierarchy
@@ -217,7 +231,8 @@ namespace UnityEngine
 			foreach (GameObject root in Scene.roots)
 			{
 				GameObject found = Scene.FindIn(root, name);
-				if (found != null) return found;
+				if (found != null)
+					return found;
 			}
 			return null;
 		}
@@ -226,20 +241,23 @@ namespace UnityEngine
 		{
 			T c = (T)Activator.CreateInstance(typeof(T), true);
 			Attach(c);
-			if (c is MonoBehaviour && ActiveInHierarchy) Scene.Wake((MonoBehaviour)(Component)c);
+			if (c is MonoBehaviour && ActiveInHierarchy)
+				Scene.Wake((MonoBehaviour)(Component)c);
 			return c;
 		}
 
 		public T GetComponent<T>() where T : Component
 		{
 			foreach (Component c in components)
-				if (c is T) return (T)c;
+				if (c is T)
+					return (T)c;
 			return null;
 		}
 
 		public void SetActive(bool value)
 		{
-			if (activeSelf == value) return;
+			if (activeSelf == value)
+				return;
 			bool was = ActiveInHierarchy;
 			activeSelf = value;
 			Scene.ActiveChanged(this, was);
@@ -274,13 +292,15 @@ namespace UnityEngine
 		public Transform FindChild(string name)
 		{
 			foreach (Transform child in children)
-				if (child.go.objectName == name) return child;
+				if (child.go.objectName == name)
+					return child;
 			return null;
 		}
 
 		public Transform GetChild(int index)
 		{
-			if (index < 0 || index >= children.Count) throw new InvalidOperationException("Transform child out of bounds");
+			if (index < 0 || index >= children.Count)
+				throw new InvalidOperationException("Transform child out of bounds");
 			return children[index];
 		}
 
@@ -301,13 +321,15 @@ namespace UnityEngine
 		internal static void AddRoot(GameObject g)
 		{
 			int i = roots.Count;
-			while (i > 0 && roots[i - 1].order > g.order) i--;
+			while (i > 0 && roots[i - 1].order > g.order)
+				i--;
 			roots.Insert(i, g);
 		}
 
 		internal static GameObject RootOf(GameObject g)
 		{
-			while (!ReferenceEquals(g.tf.parent, null)) g = g.tf.parent.go;
+			while (!ReferenceEquals(g.tf.parent, null))
+				g = g.tf.parent.go;
 			return g;
 		}
 
@@ -315,15 +337,18 @@ namespace UnityEngine
 		internal static List<GameObject> Objects(bool activeOnly)
 		{
 			List<GameObject> list = new List<GameObject>();
-			foreach (GameObject root in roots) Collect(root, activeOnly, list);
+			foreach (GameObject root in roots)
+				Collect(root, activeOnly, list);
 			return list;
 		}
 
 		static void Collect(GameObject g, bool activeOnly, List<GameObject> list)
 		{
-			if (activeOnly && !g.activeSelf) return;
+			if (activeOnly && !g.activeSelf)
+				return;
 			list.Add(g);
-			foreach (Transform child in g.tf.children) Collect(child.go, activeOnly, list);
+			foreach (Transform child in g.tf.children)
+				Collect(child.go, activeOnly, list);
 		}
 
 		// MonoBehaviours of objects active in hierarchy, scene order.
@@ -332,18 +357,22 @@ namespace UnityEngine
 			List<MonoBehaviour> list = new List<MonoBehaviour>();
 			foreach (GameObject g in Objects(true))
 				foreach (Component c in g.components)
-					if (c is MonoBehaviour) list.Add((MonoBehaviour)c);
+					if (c is MonoBehaviour)
+						list.Add((MonoBehaviour)c);
 			return list;
 		}
 
 		internal static GameObject FindIn(GameObject g, string name)
 		{
-			if (!g.activeSelf || g.destroyed) return null;
-			if (g.objectName == name) return g;
+			if (!g.activeSelf || g.destroyed)
+				return null;
+			if (g.objectName == name)
+				return g;
 			foreach (Transform child in g.tf.children)
 			{
 				GameObject found = FindIn(child.go, name);
-				if (found != null) return found;
+				if (found != null)
+					return found;
 			}
 			return null;
 		}
@@ -361,38 +390,46 @@ namespace UnityEngine
 		// After activeSelf or the parent of g changed: was = g's old active-in-hierarchy.
 		internal static void ActiveChanged(GameObject g, bool was)
 		{
-			if (was == g.ActiveInHierarchy) return;
-			if (was) Deactivate(g);
-			else Activate(g);
+			if (was == g.ActiveInHierarchy)
+				return;
+			if (was)
+				Deactivate(g);
+			else
+				Activate(g);
 		}
 
 		// Parents before children; each behaviour in component order gets Awake (once) then OnEnable.
 		static void Activate(GameObject g)
 		{
 			foreach (Component c in g.components.ToArray())
-				if (c is MonoBehaviour && g.ActiveInHierarchy) Wake((MonoBehaviour)c);
+				if (c is MonoBehaviour && g.ActiveInHierarchy)
+					Wake((MonoBehaviour)c);
 			foreach (Transform child in g.tf.children.ToArray())
-				if (child.go.activeSelf && g.ActiveInHierarchy) Activate(child.go);
+				if (child.go.activeSelf && g.ActiveInHierarchy)
+					Activate(child.go);
 		}
 
 		static void Deactivate(GameObject g)
 		{
 			foreach (Component c in g.components.ToArray())
 			{
-				if (!(c is MonoBehaviour) || g.ActiveInHierarchy) continue;
+				if (!(c is MonoBehaviour) || g.ActiveInHierarchy)
+					continue;
 				MonoBehaviour b = (MonoBehaviour)c;
 				b.Refresh();
 				Engine.StopRoutines(b);
 			}
 			foreach (Transform child in g.tf.children.ToArray())
-				if (child.go.activeSelf && !g.ActiveInHierarchy) Deactivate(child.go);
+				if (child.go.activeSelf && !g.ActiveInHierarchy)
+					Deactivate(child.go);
 		}
 
 		internal static void SetParent(GameObject child, GameObject parent)
 		{
 			bool was = child.ActiveInHierarchy;
 			Detach(child);
-			if (parent == null) AddRoot(child);
+			if (parent == null)
+				AddRoot(child);
 			else
 			{
 				child.tf.parent = parent.tf;
@@ -403,14 +440,17 @@ namespace UnityEngine
 
 		static void Detach(GameObject g)
 		{
-			if (ReferenceEquals(g.tf.parent, null)) roots.Remove(g);
-			else g.tf.parent.children.Remove(g.tf);
+			if (ReferenceEquals(g.tf.parent, null))
+				roots.Remove(g);
+			else
+				g.tf.parent.children.Remove(g.tf);
 			g.tf.parent = null;
 		}
 
 		internal static void DestroyNow(Object o)
 		{
-			if (!o) return;
+			if (!o)
+				return;
 			if (o is GameObject)
 			{
 				GameObject g = (GameObject)o;
@@ -423,40 +463,50 @@ namespace UnityEngine
 			else if (o is Component)
 			{
 				Component c = (Component)o;
-				if (c is MonoBehaviour) ((MonoBehaviour)c).SetLive(false);
+				if (c is MonoBehaviour)
+					((MonoBehaviour)c).SetLive(false);
 				c.go.components.Remove(c);
 				c.destroyed = true;
 			}
-			else o.destroyed = true;
+			else
+				o.destroyed = true;
 		}
 
 		static void Disable(GameObject g)
 		{
 			foreach (Component c in g.components.ToArray())
-				if (c is MonoBehaviour) ((MonoBehaviour)c).SetLive(false);
-			foreach (Transform child in g.tf.children.ToArray()) Disable(child.go);
+				if (c is MonoBehaviour)
+					((MonoBehaviour)c).SetLive(false);
+			foreach (Transform child in g.tf.children.ToArray())
+				Disable(child.go);
 		}
 
 		internal static void MarkDestroyed(GameObject g)
 		{
 			g.destroyed = true;
-			foreach (Component c in g.components) c.destroyed = true;
-			foreach (Transform child in g.tf.children) MarkDestroyed(child.go);
+			foreach (Component c in g.components)
+				c.destroyed = true;
+			foreach (Transform child in g.tf.children)
+				MarkDestroyed(child.go);
 		}
 
 		// Copies the whole tree first, then activates the clone.
 		internal static Object Instantiate(Object original)
 		{
 			GameObject src;
-			if (original is GameObject) src = (GameObject)original;
-			else src = ((Component)original).go;
+			if (original is GameObject)
+				src = (GameObject)original;
+			else
+				src = ((Component)original).go;
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
 			GameObject clone = CloneTree(src, null, map);
 			clone.objectName = src.objectName + "(Clone)";
 			foreach (KeyValuePair<Object, Object> pair in map)
-				if (pair.Key is Component) ((Component)pair.Value).CopyFrom((Component)pair.Key, map);
+				if (pair.Key is Component)
+					((Component)pair.Value).CopyFrom((Component)pair.Key, map);
 			AddRoot(clone);
-			if (clone.ActiveInHierarchy) Activate(clone);
+			if (clone.ActiveInHierarchy)
+				Activate(clone);
 			return map[original];
 		}
 
@@ -477,7 +527,8 @@ namespace UnityEngine
 				copy.Attach(c);
 				map[g.components[i]] = c;
 			}
-			foreach (Transform child in g.tf.children) CloneTree(child.go, copy, map);
+			foreach (Transform child in g.tf.children)
+				CloneTree(child.go, copy, map);
 			return copy;
 		}
 	}

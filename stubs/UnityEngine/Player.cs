@@ -35,14 +35,16 @@ namespace Headless
 			output.WriteLine(Hint);
 			string line;
 			while ((line = input.ReadLine()) != null)
-				if (!Do(line)) return;
+				if (!Do(line))
+					return;
 			Do("quit");
 		}
 
 		bool Execute(string line)
 		{
 			string[] word = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-			if (word.Length == 0) return true;
+			if (word.Length == 0)
+				return true;
 			string rest = line.Substring(word[0].Length).Trim();
 			float x = 0, y = 0;
 			float seconds = 0;
@@ -50,22 +52,28 @@ namespace Headless
 			switch (word[0])
 			{
 				case "tap":
-					if (twoNumbers) Tap(x, y);
-					else if (rest.Length > 0) TapItem(rest);
-					else break;
+					if (twoNumbers)
+						Tap(x, y);
+					else if (rest.Length > 0)
+						TapItem(rest);
+					else
+						break;
 					return true;
 				case "down":
-					if (!twoNumbers) break;
+					if (!twoNumbers)
+						break;
 					Engine.MouseDown(x, y);
 					Engine.Frame();
 					return true;
 				case "move":
-					if (!twoNumbers) break;
+					if (!twoNumbers)
+						break;
 					Engine.MouseMove(x, y);
 					Engine.Frame();
 					return true;
 				case "up":
-					if (word.Length != 1) break;
+					if (word.Length != 1)
+						break;
 					Engine.MouseUp();
 					Engine.Frame();
 					return true;
@@ -82,11 +90,13 @@ namespace Headless
 					Engine.Frame();
 					return true;
 				case "wait":
-					if (word.Length != 2 || !Number(word[1], out seconds)) break;
+					if (word.Length != 2 || !Number(word[1], out seconds))
+						break;
 					Engine.Run(seconds);
 					return true;
 				case "screen":
-					if (word.Length != 1) break;
+					if (word.Length != 1)
+						break;
 					PrintScreen();
 					return true;
 				case "quit":
@@ -115,10 +125,12 @@ namespace Headless
 			foreach (GameObject g in Engine.ActiveObjects())
 			{
 				GUITexture t = g.guiTexture;
-				if (g.name != name || t == null || !t.enabled) continue;
+				if (g.name != name || t == null || !t.enabled)
+					continue;
 				Rect r = Engine.ScreenRect(t);
 				// A finger can't touch an item wholly off the screen.
-				if (r.x + r.width <= 0 || r.x >= Engine.ScreenWidth || r.y + r.height <= 0 || r.y >= Engine.ScreenHeight) continue;
+				if (r.x + r.width <= 0 || r.x >= Engine.ScreenWidth || r.y + r.height <= 0 || r.y >= Engine.ScreenHeight)
+					continue;
 				Tap(r.x + r.width / 2, r.y + r.height / 2);
 				return;
 			}
@@ -137,7 +149,8 @@ namespace Headless
 			foreach (GameObject g in Engine.ActiveObjects())
 			{
 				GUITexture t = g.guiTexture;
-				if (t != null && t.enabled) output.WriteLine("item " + g.name + " " + Format(Engine.ScreenRect(t)));
+				if (t != null && t.enabled)
+					output.WriteLine("item " + g.name + " " + Format(Engine.ScreenRect(t)));
 				GUIText text = g.guiText;
 				if (text != null && text.enabled)
 				{
@@ -148,11 +161,15 @@ namespace Headless
 			foreach (GUICall c in Engine.LastGUI)
 			{
 				string line = "gui " + c.Kind;
-				if (c.Kind == "label") line += " \"" + c.Text + "\"";
-				if (c.Kind == "texture" && c.Text == null) line += " none";
-				else if (c.Kind == "texture") line += " " + c.Text;
+				if (c.Kind == "label")
+					line += " \"" + c.Text + "\"";
+				if (c.Kind == "texture" && c.Text == null)
+					line += " none";
+				else if (c.Kind == "texture")
+					line += " " + c.Text;
 				line += " " + Format(c.Rect);
-				if (c.Kind == "button" && c.Text != null) line += " " + c.Text;
+				if (c.Kind == "button" && c.Text != null)
+					line += " " + c.Text;
 				Color w = Color.white;
 				if (c.Kind == "texture" && (c.Color.r != w.r || c.Color.g != w.g || c.Color.b != w.b || c.Color.a != w.a))
 					line += string.Format(Inv, " color ({0:0.##},{1:0.##},{2:0.##},{3:0.##})", c.Color.r, c.Color.g, c.Color.b, c.Color.a);
