@@ -49,8 +49,8 @@ public class DataMasterTimer : MonoBehaviour {
 		System.TimeSpan difference = newTime.Subtract(oldTime);
 		
 
-		// Only the minute part (0 to 59) is compared, so 1 h 5 min counts as 5.
-		int min = difference.Minutes;
+		// The whole minutes elapsed are compared, so 1 h 5 min counts as 65.
+		int min = (int)difference.TotalMinutes;
 		
 		// Only the seconds part (0 to 59) is kept for display.
 		m_iTotalSeconds[patientNo-1] = difference.Seconds;

@@ -277,10 +277,8 @@ public class Level1 : GUIItemsManager
 	}
 	IEnumerator executeafterretuenbutton()
 	{
-		// Restart reloads first, then restartbtndelay runs the restart animation half a second
-		// later.
+		// Half a second later restartbtndelay runs the restart animation, whose callback reloads.
 		yield return new WaitForSeconds(0.05f);
-		RestartcallBack();
 		StartCoroutine(restartbtndelay());
 	}
 	IEnumerator excuteafterback()

@@ -287,10 +287,9 @@ public class LevelSelection : MonoBehaviour
 						PatientProb[i,j] = tempData.GetProblems(j);					
 					}
 				}
-				// This indexes the name array with the raw patient number, unlike the -1 used in
-				// OnGUI, so patient 1 yields "Agnes" here; OnGUI replaces this name with the
-				// 1-based lookup when it picks the first treated patient.
-				CurrentCharName = charectorNameArray[CurrentPatientNo[0]];
+				// Patient numbers are 1-based, as in OnGUI, which replaces this name when it picks
+				// the first treated patient.
+				CurrentCharName = charectorNameArray[CurrentPatientNo[0]-1];
 				m_bForDisplayPatientDetails = true;
 		
 	}

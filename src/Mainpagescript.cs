@@ -167,8 +167,8 @@ public class Mainpagescript : GUIItemsManager
 		string l_TimeSpanMins;
 		string l_TimeSpanSec = String.Empty;
 		
-		// Only the seconds part decides between a live countdown and the "00" display.
-		if(l_ctimeSpanDifference.Seconds >=0)
+		// A countdown still running is shown, and one that has passed shows "00".
+		if(l_ctimeSpanDifference.TotalSeconds >=0)
 		{
 			if(l_ctimeSpanDifference.Hours < 10)
 				l_TimeSpanMins = "0" + l_ctimeSpanDifference.Hours.ToString();
@@ -219,7 +219,8 @@ public class Mainpagescript : GUIItemsManager
 	IEnumerator CallToCoinRotation(int val)
 	{
 		m_bCoinAdd = false;
-		m_bForPlay = true;
+		// Play stays locked while the reset confirmation is up.
+		m_bForPlay = m_bForRestart;
 		
 		BonusCoin.GetComponent<coinRotate>().setCoinRotateFlag(val);
 		yield return new WaitForSeconds(0.0f);
@@ -297,9 +298,6 @@ public class Mainpagescript : GUIItemsManager
 		if(item.name == "Play")
 		{
 			print ("enable touches---->" + m_bVideoads);
-			// The scene change is queued before the guards below run, so those returns do not stop
-			// it.
-			StartCoroutine(executeafterplay());
 			if(m_bCoinAdd)
 			{
 				return;
@@ -309,6 +307,7 @@ public class Mainpagescript : GUIItemsManager
 			{
 				return;
 			}
+			StartCoroutine(executeafterplay());
 
 		}
 		else if(item.name == "Settings")
@@ -347,6 +346,7 @@ public class Mainpagescript : GUIItemsManager
 			int l_iTotalCoins = PlayerPrefs.GetInt("TOTAL_COLLECTED_COINS");
 			string l_strCoinTime = PlayerPrefs.GetString("BONUS_COINS_TIME");
 			string l_strBonusFixedTime = PlayerPrefs.GetString ("BONUS_FIXED_TIME");
+			string l_strBonusHourCounterTime = PlayerPrefs.GetString ("BONUS_HOUR_COUNTER_TIME");
 
 			// Clearing FIRST_LAUNCH forces the reseed to run again. This resets unlocks, prices,
 			// level targets and the claim-related keys it sets.
@@ -362,6 +362,7 @@ public class Mainpagescript : GUIItemsManager
 			PlayerPrefs.SetInt("TOTAL_COLLECTED_COINS",l_iTotalCoins);
 			PlayerPrefs.SetString("BONUS_COINS_TIME", l_strCoinTime);
 			PlayerPrefs.SetString("BONUS_FIXED_TIME", l_strBonusFixedTime);
+			PlayerPrefs.SetString("BONUS_HOUR_COUNTER_TIME", l_strBonusHourCounterTime);
 
 
 			SetAllTheCoinsCointValue();

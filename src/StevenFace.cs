@@ -698,7 +698,7 @@ public class StevenFace : MonoBehaviour
         }
         else
         {
-            GameObject.Find("Colorscreen(Clone)").GetComponent<ColorScript>().enabled = false;
+            GameObject.Find("decorationbg(Clone)").GetComponent<Scroll>().enabled = false;
         }
     }
 
@@ -2571,7 +2571,6 @@ public class StevenFace : MonoBehaviour
             else if (m_iCurrentGameLevel >= 100)
             {
                 Debug.Log("coins value before " + PlayerPrefs.GetInt("TOTAL_COLLECTED_COINS"));
-                PlayerPrefs.SetInt("TOTAL_COLLECTED_COINS", PlayerPrefs.GetInt("TOTAL_COLLECTED_COINS") + m_iLevelWiseCoins);
                 PlayerPrefs.SetInt("TOTAL_COLLECTED_STARS", PlayerPrefs.GetInt("TOTAL_COLLECTED_STARS") + m_iLevelWiseStars);
                 StartCoroutine(OnOrderButtonClick(3));
                 Debug.Log("coins value after " + PlayerPrefs.GetInt("TOTAL_COLLECTED_COINS"));

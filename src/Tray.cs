@@ -543,10 +543,9 @@ public class Tray : MonoBehaviour
 		}
 		else
 		{
-			// GUI.color is never reset on this path, so every later draw this frame, including the
-			// next tools, inherits the 0.8 alpha.
 			GUI.color = new Color(1.0f, 1.0f, 1.0f, 0.8f);
 			GUI.DrawTexture (imageRect2, image2);
+			GUI.color = new Color(1.0f, 1.0f, 1.0f, 1f);
 		}
 		}
 		else
@@ -570,6 +569,7 @@ public class Tray : MonoBehaviour
 		{
 			GUI.color = new Color(1.0f, 1.0f, 1.0f, 0.8f);
 			GUI.DrawTexture (imageRect3, image3);
+			GUI.color = new Color(1.0f, 1.0f, 1.0f, 1f);
 		}
 		}
 		else
@@ -591,6 +591,7 @@ public class Tray : MonoBehaviour
 		{
 			GUI.color = new Color(1.0f, 1.0f, 1.0f, 0.8f);
 			GUI.DrawTexture (imageRect4, image4);
+			GUI.color = new Color(1.0f, 1.0f, 1.0f, 1f);
 		}
 		}
 		else
@@ -611,6 +612,7 @@ public class Tray : MonoBehaviour
 		{
 			GUI.color = new Color(1.0f, 1.0f, 1.0f, 0.8f);
 			GUI.DrawTexture (imageRect5, image5);
+			GUI.color = new Color(1.0f, 1.0f, 1.0f, 1f);
 		}
 		}
 		else
@@ -632,6 +634,7 @@ public class Tray : MonoBehaviour
 		{
 			GUI.color = new Color(1.0f, 1.0f, 1.0f, 0.8f);
 			GUI.DrawTexture (imageRect6, image6);
+			GUI.color = new Color(1.0f, 1.0f, 1.0f, 1f);
 		}
 		}
 		else

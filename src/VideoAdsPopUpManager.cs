@@ -37,10 +37,6 @@ public class VideoAdsPopUpManager : GUIItemsManager
 	}
     void Awake()
     {
-        // Banner ads stay hidden while the popup exists. Both close paths show the bottom banner
-        // again.
-        ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Hide_Banner_Ads, string.Empty, null);
-
         g_WatchVideoObj.SetActive(false);
         g_AfterVideoObj.SetActive(false);
         // The original colours are saved once so that ResetPopUPScreen can restore them after the
@@ -54,6 +50,9 @@ public class VideoAdsPopUpManager : GUIItemsManager
 		// Re-arms the claim buttons each time the popup is shown, so each showing grants at most
 		// one claim.
 		climbbtn1=true;
+        // Banner ads stay hidden while the popup is shown. Both close paths show the bottom banner
+        // again.
+        ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Hide_Banner_Ads, string.Empty, null);
         CoincountForBouns.guiText.text = "You will get+" + g_MenuBtnManager.BonusCoinsToAdd;
         ResetPopUPScreen();
         g_WatchVideoObj.SetActive(true);

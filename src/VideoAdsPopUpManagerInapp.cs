@@ -101,12 +101,13 @@ public class VideoAdsPopUpManagerInapp : GUIItemsManager
             }
             stevenface.enabled = true;
             // Up to five lookups are made for "subscreen manager(Clone)". Destroy is deferred, so
-            // Find keeps returning the same object, and each pass queues the same object again.
+            // each clone is also hidden, and the next lookup finds the next one.
             for (int _i = 0; _i < 5; _i++)
             {
                 if (GameObject.Find("subscreen manager(Clone)"))
                 {
                     Destroy(GameObject.Find("subscreen manager(Clone)"));
+                    GameObject.Find("subscreen manager(Clone)").SetActive(false);
                 }
             }
             if ((GameObject.Find("FirstLevel1")))
@@ -193,10 +194,10 @@ public class VideoAdsPopUpManagerInapp : GUIItemsManager
             if (GameObject.Find("subscreen manager(Clone)"))
             {
                 Destroy(GameObject.Find("subscreen manager(Clone)"));
+                GameObject.Find("subscreen manager(Clone)").SetActive(false);
             }
         }
-        // Guarded here because "FirstLevel1" may be missing. AfterPurcheseGoToGamePlayArea looks
-        // it up again without a guard and throws if it is absent.
+        // Guarded here because "FirstLevel1" may be missing.
         if ((GameObject.Find("FirstLevel1")))
         {
             GameObject.Find("FirstLevel1").GetComponent<Tray>().enabled = true;
@@ -217,9 +218,13 @@ public class VideoAdsPopUpManagerInapp : GUIItemsManager
             if (GameObject.Find("subscreen manager(Clone)"))
             {
                 Destroy(GameObject.Find("subscreen manager(Clone)"));
+                GameObject.Find("subscreen manager(Clone)").SetActive(false);
             }
         }
-        GameObject.Find("FirstLevel1").GetComponent<Tray>().enabled = true;
+        if ((GameObject.Find("FirstLevel1")))
+        {
+            GameObject.Find("FirstLevel1").GetComponent<Tray>().enabled = true;
+        }
 
         stevenface.AddTheCoinsAndStarsAfterBuying(PurcheseTag);
 

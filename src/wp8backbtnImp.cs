@@ -116,9 +116,10 @@ public class wp8backbtnImp: MonoBehaviour {
 
 
 		if (GameObject.Find ("subscreen manager(Clone)"))
-			
+		{
 			Destroy (GameObject.Find ("subscreen manager(Clone)"));
-			
+			GameObject.Find ("subscreen manager(Clone)").SetActive (false);
+		}
 		
 		}
 		if (GameObject.Find ("LevelCompletPopUp(Clone)"))
@@ -143,7 +144,10 @@ public class wp8backbtnImp: MonoBehaviour {
 		
 		for (int j = 0; j < 10; j++) {
 			if (GameObject.Find ("subscreen manager(Clone)"))
+			{
 				Destroy (GameObject.Find ("subscreen manager(Clone)"));
+				GameObject.Find ("subscreen manager(Clone)").SetActive (false);
+			}
 		}
 		
 		if (GameObject.Find ("DecorationScreenManager(Clone)"))
@@ -205,9 +209,10 @@ public class wp8backbtnImp: MonoBehaviour {
 			
 			
 			if (GameObject.Find ("subscreen manager(Clone)"))
-				
+			{
 				Destroy (GameObject.Find ("subscreen manager(Clone)"));
-			
+				GameObject.Find ("subscreen manager(Clone)").SetActive (false);
+			}
 			
 		}
 		if (GameObject.Find ("LevelCompletPopUp(Clone)"))
@@ -232,7 +237,10 @@ public class wp8backbtnImp: MonoBehaviour {
 		
 		for (int j = 0; j < 10; j++) {
 			if (GameObject.Find ("subscreen manager(Clone)"))
+			{
 				Destroy (GameObject.Find ("subscreen manager(Clone)"));
+				GameObject.Find ("subscreen manager(Clone)").SetActive (false);
+			}
 		}
 		
 		if (GameObject.Find ("DecorationScreenManager(Clone)"))

@@ -68,7 +68,7 @@ public class LevelSelectionTests : GameTests
 		Assert.Equal(2, game.Gui.Count(IsPatientButton));
 
 		game.Do("tap 24 31", "wait 0.1");
-		PlayerPrefs.SetString("LEVEL_NO:1PATIENT_NO:3", System.DateTime.Now.AddMinutes(-2).ToBinary().ToString());
+		PlayerPrefs.SetString("LEVEL_NO:1PATIENT_NO:3", System.DateTime.Now.AddSeconds(-3630).ToBinary().ToString());
 		game.Do("tap Play", "wait 1");
 		Assert.Null(game.Drawn("clock"));
 		Assert.Equal(3, game.Gui.Count(IsPatientButton));

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Text.RegularExpressions;
 using Headless;
 using UnityEngine;
 using Xunit;
@@ -57,6 +58,10 @@ public class PlayTests : GameTests
 
 		game = new GameSession().ToLevel(6, "TOOL3").Play();
 		Assert.Equal(Color.white, game.Drawn("scraper").Color);
+
+		game = new GameSession().ToLevel(51, "TOOL4").Play();
+		Assert.Equal(0.8f, game.Drawn("scraper").Color.a);
+		Assert.Equal(Color.white, game.Drawn("pliers").Color);
 	}
 
 	[Fact]
@@ -161,7 +166,7 @@ public class PlayTests : GameTests
 		Assert.Equal(1, PlayerPrefs.GetInt("CURRENTGAMELEVELNO"));
 		Assert.Equal("TRUE", PlayerPrefs.GetString("TOOL9"));
 		Assert.Equal("FALSE", PlayerPrefs.GetString("TOTAL_COLOR_OPENED4"));
-		Assert.Equal(360, GameSession.Coins);
+		Assert.Equal(280, GameSession.Coins);
 	}
 
 	[Fact]
@@ -177,12 +182,14 @@ public class PlayTests : GameTests
 	{
 		GameSession game = new GameSession().ToLevelSelection().Play().UseTool(2, 130, 197).Do("wait 1");
 		Assert.Single(DirtDrawn(game));
+		int starts = Regex.Matches(game.Log, "StevenFace 1").Count;
 		game.Do("tap ReturnButton", "wait 0.6");
 		Assert.True(game.ShowsLabel("Loading . . ."));
 		game.Do("wait 0.5");
 		Assert.False(game.ShowsLabel("Loading . . ."));
 		Assert.Equal(2, DirtDrawn(game).Length);
 		Assert.Equal(1, PlayerPrefs.GetInt("CURRENTGAMELEVELNO"));
+		Assert.Equal(starts + 1, Regex.Matches(game.Log, "StevenFace 1").Count);
 	}
 
 	[Fact]
@@ -205,5 +212,11 @@ public class PlayTests : GameTests
 		Assert.False(GameSession.Shows("CoinsBuy(Clone)"));
 		Assert.False(GameSession.Shows("VideoAdsPopUpInapp(Clone)"));
 		Assert.True(GameSession.Shows("Mainpage"));
+
+		// Cancelling a colour's buy popup leaves three screen managers; the back key takes them all.
+		game = CureFirstPatient(new GameSession().ToLevel(1, "TOOL8").Play()).Do("tap Forword", "wait 0.6", "tap 120 417", "wait 0.1", "tap 4", "wait 0.1", "tap 240 97", "wait 0.1");
+		Assert.Equal(3, GameSession.CountShown("subscreen manager(Clone)"));
+		game.Do("key Escape", "wait 0.1");
+		Assert.Equal(0, GameSession.CountShown("subscreen manager(Clone)"));
 	}
 }
