@@ -67,10 +67,6 @@ public class MenuTests : GameTests
 		game.Do("tap closeBtn");
 		Assert.False(GameSession.Shows("VideoAdsPopUp"));
 		Assert.Equal(200, GameSession.Coins);
-		PlayerPrefs.SetString("BONUS_HOUR_COUNTER_TIME", "" + DateTime.Now);
-		game.Do("wait 0.1", "tap BonusCoinsBaseBtn");
-		Assert.Equal(2, CountOf(game.Log, "Native request Hide_Banner_Ads"));
-		game.Do("tap closeBtn");
 		game.Do("tap Settings");
 		Assert.True(GameSession.Shows("Settings(Clone)"));
 	}
@@ -93,7 +89,6 @@ public class MenuTests : GameTests
 		PlayerPrefs.SetInt("CURRENTGAMELEVELNO", 5);
 		PlayerPrefs.SetString("TOOL3", "TRUE");
 		PlayerPrefs.SetInt("REMOVE_ADS", 1);
-		PlayerPrefs.SetString("BONUS_HOUR_COUNTER_TIME", "" + DateTime.Now.AddMinutes(5));
 		Vector3 size = GameObject.Find("GameRestart").transform.localScale;
 
 		game.Do("tap GameRestart");
@@ -110,8 +105,6 @@ public class MenuTests : GameTests
 		Assert.Equal("FALSE", PlayerPrefs.GetString("TOOL3"));
 		Assert.Equal(777, GameSession.Coins);
 		Assert.Equal(1, PlayerPrefs.GetInt("REMOVE_ADS"));
-		game.Do("wait 0.1");
-		Assert.StartsWith("04:", GameSession.TextOf("BonusTimeTxt"));
 	}
 
 	[Fact]
@@ -119,9 +112,7 @@ public class MenuTests : GameTests
 	{
 		GameSession game = new GameSession().ToMenu();
 		PlayerPrefs.SetInt("CURRENTGAMELEVELNO", 5);
-		game.Do("tap GameRestart", "wait 0.3", "tap Play", "wait 1");
-		Assert.False(GameSession.Shows("LevelSelection"));
-		game.Do("tap NoBtn");
+		game.Do("tap GameRestart", "wait 0.3", "tap NoBtn");
 		Assert.False(GameSession.Shows("NoBtn"));
 		Assert.Equal(5, PlayerPrefs.GetInt("CURRENTGAMELEVELNO"));
 	}

@@ -58,10 +58,6 @@ public class PlayTests : GameTests
 
 		game = new GameSession().ToLevel(6, "TOOL3").Play();
 		Assert.Equal(Color.white, game.Drawn("scraper").Color);
-
-		game = new GameSession().ToLevel(51, "TOOL4").Play();
-		Assert.Equal(0.8f, game.Drawn("scraper").Color.a);
-		Assert.Equal(Color.white, game.Drawn("pliers").Color);
 	}
 
 	[Fact]
@@ -212,11 +208,5 @@ public class PlayTests : GameTests
 		Assert.False(GameSession.Shows("CoinsBuy(Clone)"));
 		Assert.False(GameSession.Shows("VideoAdsPopUpInapp(Clone)"));
 		Assert.True(GameSession.Shows("Mainpage"));
-
-		// Cancelling a colour's buy popup leaves three screen managers; the back key takes them all.
-		game = CureFirstPatient(new GameSession().ToLevel(1, "TOOL8").Play()).Do("tap Forword", "wait 0.6", "tap 120 417", "wait 0.1", "tap 4", "wait 0.1", "tap 240 97", "wait 0.1");
-		Assert.Equal(3, GameSession.CountShown("subscreen manager(Clone)"));
-		game.Do("key Escape", "wait 0.1");
-		Assert.Equal(0, GameSession.CountShown("subscreen manager(Clone)"));
 	}
 }

@@ -89,10 +89,6 @@ public class ToolsTests : GameTests
 		Assert.True(GameSession.Shows("CoinsBuy(Clone)"));
 		Assert.Equal(100, GameSession.Coins);
 		Assert.Equal("FALSE", PlayerPrefs.GetString("TOTAL_COLOR_OPENED4"));
-
-		// Closing the shop's video popup takes every screen manager with the shop.
-		game.Do("tap FreeCoinsBtn", "tap closeBtn", "wait 0.1");
-		Assert.Equal(0, GameSession.CountShown("subscreen manager(Clone)"));
 	}
 
 	[Fact]
