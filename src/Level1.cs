@@ -124,8 +124,8 @@ public class Level1 : GUIItemsManager
 		{
 			StartCoroutine(executeafterretuenbutton());
 		}
-        // Home also starts the scale animation, whose callback calls HomecallBack a second time
-        // after the delayed coroutine does.
+        // Home also starts the scale animation, whose callback calls HomecallBack first; that hides
+        // this level, which stops the delayed coroutine before it calls HomecallBack again.
         if (item.name == "Home")
         {
 			//-----internal call for fullscreenads-----
