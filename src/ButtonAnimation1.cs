@@ -3,12 +3,12 @@ using UnityEngine;
 public class ButtonAnimation1 : MonoBehaviour {
 	
 	public GameObject gameObj;
-	Vector3 vec3;
+	Vector3 originalScale;
 	public CCallFunc tcallfun1;
 	// Use this for initialization
 	void Start () {
 		// The original scale is captured once. Every shrink and reset scales from it.
-		vec3 = gameObj.transform.localScale;	
+		originalScale = gameObj.transform.localScale;	
 	}
 	
 	// Update is called once per frame
@@ -18,13 +18,13 @@ public class ButtonAnimation1 : MonoBehaviour {
 		   this.guiTexture.name == gameObj.name) {
 			
 			// Shrink the button here
-			gameObj.transform.localScale = new Vector3(vec3.x*0.8f,vec3.y*0.8f,vec3.z);
+			gameObj.transform.localScale = new Vector3(originalScale.x*0.8f,originalScale.y*0.8f,originalScale.z);
 		}
 		
 		// Any mouse release restores the scale, not only one over this button.
 		if(Input.GetMouseButtonUp(0))
 		{
-			gameObj.transform.localScale = vec3;
+			gameObj.transform.localScale = originalScale;
 		}
 	}
 	/// <summary>
@@ -33,16 +33,16 @@ public class ButtonAnimation1 : MonoBehaviour {
 	/// </summary>
 	public void buttonScale()
 	{
-		CScaleTo t1scale2 = gameObj.AddComponent<CScaleTo>();
-		t1scale2.actionWith(gameObj,new Vector3(vec3.x*0.9f,vec3.y*0.9f , vec3.z*1.0f),0.1f);
+		CScaleTo shrink = gameObj.AddComponent<CScaleTo>();
+		shrink.actionWith(gameObj,new Vector3(originalScale.x*0.9f,originalScale.y*0.9f , originalScale.z*1.0f),0.1f);
 			
-		CScaleTo t1scaleInv = gameObj.AddComponent<CScaleTo>();
-		t1scaleInv.actionWith(gameObj,new Vector3(vec3.x*1.25f,vec3.y*1.25f , vec3.z*1.0f),0.1f);
-		CScaleTo t1scale3 = gameObj.AddComponent<CScaleTo>();
-		t1scale3.actionWith(gameObj,new Vector3(vec3.x*1f,vec3.y*1f , vec3.z*1f),0.1f);
-		CSequence tseq1 = gameObj.AddComponent<CSequence>();
-		tseq1.actionWithActions(new CAction[]{t1scale2,t1scaleInv,t1scale3,tcallfun1});
-		tseq1.runAction();
+		CScaleTo grow = gameObj.AddComponent<CScaleTo>();
+		grow.actionWith(gameObj,new Vector3(originalScale.x*1.25f,originalScale.y*1.25f , originalScale.z*1.0f),0.1f);
+		CScaleTo restore = gameObj.AddComponent<CScaleTo>();
+		restore.actionWith(gameObj,new Vector3(originalScale.x*1f,originalScale.y*1f , originalScale.z*1f),0.1f);
+		CSequence sequence = gameObj.AddComponent<CSequence>();
+		sequence.actionWithActions(new CAction[]{shrink,grow,restore,tcallfun1});
+		sequence.runAction();
 	}
 
 
