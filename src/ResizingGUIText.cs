@@ -8,7 +8,7 @@ public class ResizingGUIText : MonoBehaviour {
 	public float pi_Width;
 	public float pi_Height;
 	
-	Vector2 tempRect = new Vector2();
+	Vector2 scaledOffset = new Vector2();
 	
 	void Start () {
 		myText = gameObject.guiText;
@@ -19,12 +19,12 @@ public class ResizingGUIText : MonoBehaviour {
 	
 		// Scales from the offsets captured in Start, not the current offset, so the ratio never
 		// compounds across frames.
-		tempRect.x = pi_X * ResizingViewport.instance.ratio;
-		tempRect.y = pi_Y * ResizingViewport.instance.ratio;
+		scaledOffset.x = pi_X * ResizingViewport.instance.ratio;
+		scaledOffset.y = pi_Y * ResizingViewport.instance.ratio;
 		
-		if (myText.pixelOffset != tempRect)
+		if (myText.pixelOffset != scaledOffset)
 		{
-			myText.pixelOffset = tempRect;
+			myText.pixelOffset = scaledOffset;
 		}
 	}		
 }
