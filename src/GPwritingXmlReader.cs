@@ -63,7 +63,7 @@ public void DataParsingAccordingToLevelNo(int filenumber,int levelnumber)
 	{
 	}
 
-public void parseleveldata(int levelnumber1, int OrderNo)
+public void parseleveldata(int levelnumber, int OrderNo)
 {
 	// Only the first assigned text asset is read, so the array must hold at least one entry or
 	// this throws.
@@ -146,7 +146,7 @@ public void parseleveldata(int levelnumber1, int OrderNo)
 									// A Question element matches only when its parent tag is named
 									// "Questions" plus the level, an underscore and the order, for
 									// example "Questions3_2".
-									string levelName = "Questions"+levelnumber1+"_"+OrderNo;								
+									string levelName = "Questions"+levelnumber+"_"+OrderNo;								
 									
 									// tagList needs at least two entries here; the Question must
 									// sit directly inside its Questions element.
