@@ -4,7 +4,7 @@ public class ResizingViewport : MonoBehaviour {
 	
 	public static ResizingViewport instance;
 	
-	Rect tempRect = new Rect();
+	Rect viewportRect = new Rect();
 	
 	public float ratio;
 	
@@ -42,26 +42,26 @@ public class ResizingViewport : MonoBehaviour {
 		
 		// Too wide: pillarbox with a centred viewport. For 1470x800, ratio is 800/550≈1.455, width
 		// 735*1.455/1470≈0.727, x≈0.136.
-		if(isTooWide && tempRect.width != ResizingDefaultSizes.Instance.DefaultResolutionWidth*ratio / (float)Screen.width)
+		if(isTooWide && viewportRect.width != ResizingDefaultSizes.Instance.DefaultResolutionWidth*ratio / (float)Screen.width)
 		{
 			ratio = (float)Screen.height/(float)ResizingDefaultSizes.Instance.DefaultResolutionHeight;
-			tempRect.width = ResizingDefaultSizes.Instance.DefaultResolutionWidth*ratio / (float)Screen.width;
-			tempRect.height = 1;
-			tempRect.x = (1 - tempRect.width) / 2f;
-			tempRect.y = 0;
+			viewportRect.width = ResizingDefaultSizes.Instance.DefaultResolutionWidth*ratio / (float)Screen.width;
+			viewportRect.height = 1;
+			viewportRect.x = (1 - viewportRect.width) / 2f;
+			viewportRect.y = 0;
 		}
-		else if (!isTooWide && tempRect.height != ResizingDefaultSizes.Instance.DefaultResolutionHeight*(ratio / (float)Screen.height)) 
+		else if (!isTooWide && viewportRect.height != ResizingDefaultSizes.Instance.DefaultResolutionHeight*(ratio / (float)Screen.height)) 
 		{
 			// Letterbox: full width, with height scaled to the base aspect and centred vertically.
 			ratio = (float)Screen.width / (float)ResizingDefaultSizes.Instance.DefaultResolutionWidth;
-			tempRect.width = 1;
-			tempRect.height = ResizingDefaultSizes.Instance.DefaultResolutionHeight*ratio / (float)Screen.height;
-			tempRect.x = 0;
-			tempRect.y = (1 - tempRect.height) / 2f;
+			viewportRect.width = 1;
+			viewportRect.height = ResizingDefaultSizes.Instance.DefaultResolutionHeight*ratio / (float)Screen.height;
+			viewportRect.x = 0;
+			viewportRect.y = (1 - viewportRect.height) / 2f;
 		}
 		// Assigns only on change, so the camera rect is not reset every frame.
-		if (camera.rect != tempRect) {
-			camera.rect = tempRect;
+		if (camera.rect != viewportRect) {
+			camera.rect = viewportRect;
 		}
 	}
 }
