@@ -139,9 +139,7 @@ public class Scroll : ScrollAndPaging {
 		if (GameObject.Find ("Decorationscreen(Clone)")) {
 						Object.Destroy (GameObject.Find ("Decorationscreen(Clone)"));
 					}
-		InAppPurcheseScript tempIAP = GameObject.Find("InAppPurcheseGO").GetComponent<InAppPurcheseScript>();
-		
-		tempIAP.DisplaypopUpForInAppPurcheseDecoration(decorno);
+		GameObject.Find("InAppPurcheseGO").GetComponent<InAppPurcheseScript>().DisplaypopUpForInAppPurcheseDecoration(decorno);
 		
 	}
 
