@@ -189,15 +189,15 @@ public static class GameStart
 		GameObject after = Make("AfterVideo", popUp);
 		Item<GUIItem>("ClaimBonusBtn", after, manager, 160, 300, 140, 50);
 		Item<GUIItem>("aftrcloseBtn", after, manager, 160, 360, 100, 40);
-		GameObject got = Text("bonusCoinCount", after, 160, 200, "");
-		GameObject got1 = Text("BounsCoinCount1", after, 160, 230, "");
+		GameObject gotText = Text("bonusCoinCount", after, 160, 200, "");
+		GameObject gotCoins = Text("BounsCoinCount1", after, 160, 230, "");
 		Item<GUIItem>("closeBtn", popUp, manager, 250, 120, 40, 40);
 		GameObject coinBase = Picture("Total CoinBase", popUp, 160, 90, 120, 30);
 		GameObject total = Text("Total CoinCount", coinBase, 160, 90, "");
 		// Both popup scripts have these fields under the same names.
 		SetFields(manager, "g_PopUp_BG", bg, "g_PopUp_BG_small", bgSmall, "g_LeftScreen", left, "g_RightScreen", right,
 		          "g_WatchVideoObj", watch, "g_AfterVideoObj", after, "TotalCoinCount", total,
-		          "bonusCoinCount", got, "BounsCoinCount1", got1, "CoincountForBouns", bonusFor, "Coinadd", s_coin);
+		          "bonusCoinCount", gotText, "BounsCoinCount1", gotCoins, "CoincountForBouns", bonusFor, "Coinadd", s_coin);
 	}
 
 	//----level selection with its timer and level data reader----
