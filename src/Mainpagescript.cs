@@ -64,7 +64,7 @@ public class Mainpagescript : GUIItemsManager
 
 		Init ();
 
-		((ButtonAnimation1)GameObject.Find("BonusCoinsBaseBtn").GetComponent<ButtonAnimation1> ()).enabled = true;
+		GameObject.Find("BonusCoinsBaseBtn").GetComponent<ButtonAnimation1> ().enabled = true;
 		
 		SaveAllTheDataAtFirstLaunchOfLevel();
 		m_iCoinAddition = 0;
@@ -235,7 +235,7 @@ public class Mainpagescript : GUIItemsManager
 			Application.Quit();
 		}
 
-		((ButtonAnimation1)GameObject.Find("BonusCoinsBaseBtn").GetComponent<ButtonAnimation1> ()).enabled = true;
+		GameObject.Find("BonusCoinsBaseBtn").GetComponent<ButtonAnimation1> ().enabled = true;
 
 		if (m_bCoinAdd) 
 		{
