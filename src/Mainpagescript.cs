@@ -159,10 +159,10 @@ public class Mainpagescript : GUIItemsManager
 
 
 		DateTime l_ctimeSpanCurrent = System.DateTime.Now;
-		DateTime l_ctimeSpanPrevious = System.DateTime.Parse (PlayerPrefs.GetString ("BONUS_HOUR_COUNTER_TIME"));
+		DateTime l_ctimeSpanTarget = System.DateTime.Parse (PlayerPrefs.GetString ("BONUS_HOUR_COUNTER_TIME"));
 		// This is the target minus now, so it stays positive while the countdown runs and turns
 		// negative once the target has passed.
-		TimeSpan l_ctimeSpanDifference = ( l_ctimeSpanPrevious - System.DateTime.Now );
+		TimeSpan l_ctimeSpanDifference = ( l_ctimeSpanTarget - System.DateTime.Now );
 		string l_TimeSpan = "";
 		string l_TimeSpanMins;
 		string l_TimeSpanSec = String.Empty;
