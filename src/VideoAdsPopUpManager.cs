@@ -93,8 +93,7 @@ public class VideoAdsPopUpManager : GUIItemsManager
 		if(item.name == "closeBtn")
 		{
             ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Show_Banner_Bottom_Ads, string.Empty, null);
-			GameObject gobjMainpage = GameObject.Find("Mainpage")as GameObject;
-			gobjMainpage.GetComponent<Mainpagescript>().settouchenable();
+			GameObject.Find("Mainpage").GetComponent<Mainpagescript>().settouchenable();
 			gameObject.SetActive(false);
 		}
 		
@@ -159,8 +158,7 @@ public class VideoAdsPopUpManager : GUIItemsManager
 		// coroutines, so a shorter wait would skip UpdateCoinText.
 		yield return new WaitForSeconds(2f);
         ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Show_Banner_Bottom_Ads, string.Empty, null);
-		GameObject gobjMainmenu = GameObject.Find("Mainpage")as GameObject;
-		gobjMainmenu.GetComponent<Mainpagescript>().settouchenable();
+		GameObject.Find("Mainpage").GetComponent<Mainpagescript>().settouchenable();
 	
 		gameObject.SetActive(false);
 	}
