@@ -90,8 +90,7 @@ public class VideoAdsPopUpManagerInapp : GUIItemsManager
             ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Show_Banner_Bottom_Ads, string.Empty, null);
 
             // "CoinsBuy(Clone)" must exist, or GetComponent throws before any cleanup runs.
-            GameObject gobjMainpage = GameObject.Find("CoinsBuy(Clone)") as GameObject;
-            gobjMainpage.GetComponent<CoinsBuyScr>().settouchenable();
+            GameObject.Find("CoinsBuy(Clone)").GetComponent<CoinsBuyScr>().settouchenable();
             // Destroy takes effect at the end of the frame, so the code below still runs this
             // frame.
             Destroy(gameObject);
@@ -181,8 +180,7 @@ public class VideoAdsPopUpManagerInapp : GUIItemsManager
         // The 2 s wait covers the 1.5 s coin sequence, which has to finish before Destroy stops
         // this object's coroutines.
         yield return new WaitForSeconds(2f);
-        GameObject gobjMainmenu = GameObject.Find("CoinsBuy(Clone)") as GameObject;
-        gobjMainmenu.GetComponent<CoinsBuyScr>().settouchenable();
+        GameObject.Find("CoinsBuy(Clone)").GetComponent<CoinsBuyScr>().settouchenable();
         Destroy(gameObject);
         if (GameObject.Find("CoinsBuy(Clone)"))
         {
