@@ -36,7 +36,7 @@ public class VideoAdsPopUpManagerInapp : GUIItemsManager
     void start()
     {
 
-        TotalCoinCountTxt = ((Transform)transform.FindChild("Total CoinBase")).transform.FindChild("Total CoinCount").gameObject;
+        TotalCoinCountTxt = transform.FindChild("Total CoinBase").FindChild("Total CoinCount").gameObject;
 
     }
     void Awake()
