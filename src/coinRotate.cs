@@ -55,8 +55,8 @@ public class coinRotate : MonoBehaviour
 		if(rotateCoinFlag==0)
 		{
 			// Adds the difference, so the x scale lands exactly on 0.11 in one frame.
-			float test=0.11f-transform.localScale.x;
-			transform.localScale+=new Vector3(test, 0, 0 );
+			float difference=0.11f-transform.localScale.x;
+			transform.localScale+=new Vector3(difference, 0, 0 );
 		}
 	}
 }
