@@ -184,8 +184,8 @@ public class GameSceneHandelor : MonoBehaviour {
 		System.DateTime newTime = System.DateTime.Now;
 		// The key holds a DateTime.ToBinary value stored as a string, which FromBinary turns back
 		// into a time.
-		long temp = System.Convert.ToInt64(PlayerPrefs.GetString("BONUS_COINS_TIME").ToString());
-		System.DateTime oldTime = System.DateTime.FromBinary(temp);
+		long binaryTime = System.Convert.ToInt64(PlayerPrefs.GetString("BONUS_COINS_TIME"));
+		System.DateTime oldTime = System.DateTime.FromBinary(binaryTime);
 		
 		System.TimeSpan difference = newTime.Subtract(oldTime);
 		
