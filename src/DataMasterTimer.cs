@@ -41,10 +41,10 @@ public class DataMasterTimer : MonoBehaviour {
 	public bool CheckTimeForUnLockingParticularPatient(int levelNo,int patientNo)
 	{
 		System.DateTime newTime = System.DateTime.Now;
-		string strValue = string.Empty;
-		strValue = "LEVEL_NO:"+levelNo +"PATIENT_NO:"+ patientNo;
-		long temp = System.Convert.ToInt64(PlayerPrefs.GetString(strValue));
-		System.DateTime oldTime = System.DateTime.FromBinary(temp);
+		string strKey = string.Empty;
+		strKey = "LEVEL_NO:"+levelNo +"PATIENT_NO:"+ patientNo;
+		long binaryTime = System.Convert.ToInt64(PlayerPrefs.GetString(strKey));
+		System.DateTime oldTime = System.DateTime.FromBinary(binaryTime);
 		
 		System.TimeSpan difference = newTime.Subtract(oldTime);
 		
