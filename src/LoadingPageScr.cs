@@ -33,7 +33,7 @@ public class LoadingPageScr : MonoBehaviour
 			// Negative depth draws the overlay above GUI with higher depth values.
 			GUI.depth = -50;
 			GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),LoadingBgTexture);
-			LoadingTxtStyle.fontSize = (int)(Screen.width/15);
+			LoadingTxtStyle.fontSize = Screen.width/15;
 			GUI.color = new Color(1,1,1,1);
 			GUI.contentColor = Color.white;
 			GUI.Label(new Rect(Screen.width/4f,Screen.height/2f,Screen.width/2f,Screen.height/20f),"Loading . . .",LoadingTxtStyle);
