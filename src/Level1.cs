@@ -173,22 +173,22 @@ public class Level1 : GUIItemsManager
 			if (obj1 != null)
 			{
 				Vector3 baseVec1 = obj1.transform.localScale;
-				CScaleTo sl = (CScaleTo)animationHolder1.AddComponent<CScaleTo>();
+				CScaleTo sl = animationHolder1.AddComponent<CScaleTo>();
 				// Steps run in order at 0.05 s each: grow to 1.5x, shrink to 0.5x, return to 1x,
 				// then call back, about 0.15 s in total before the callback.
 				sl.actionWith(HomeBtn, new Vector2(baseVec1.x*1.5f, baseVec1.y*1.5f), 0.05f);
 				
-				CScaleTo ss = (CScaleTo)animationHolder1.AddComponent<CScaleTo>();
+				CScaleTo ss = animationHolder1.AddComponent<CScaleTo>();
 				ss.actionWith(HomeBtn, new Vector2(baseVec1.x*0.5f, baseVec1.y*0.5f), 0.05f);
 				
-				CScaleTo ss1 = (CScaleTo)animationHolder1.AddComponent<CScaleTo>();
+				CScaleTo ss1 = animationHolder1.AddComponent<CScaleTo>();
 				ss1.actionWith(HomeBtn, new Vector2(baseVec1.x*1.0f, baseVec1.y*1.0f), 0.05f);
 				
-				CCallFunc callMethod = (CCallFunc)animationHolder1.AddComponent<CCallFunc>();
+				CCallFunc callMethod = animationHolder1.AddComponent<CCallFunc>();
 				callMethod.actionWithCallBack(HomecallBack);
 				
 				//-----method to call the action------
-				CSequence cs=(CSequence)animationHolder1.AddComponent<CSequence>();
+				CSequence cs=animationHolder1.AddComponent<CSequence>();
 				// The sequence takes the actions in argument order, so reordering these changes
 				// the press effect.
 				cs.actionWithActions(sl,ss,ss1,callMethod);
@@ -231,21 +231,21 @@ public class Level1 : GUIItemsManager
 			if (obj1 != null)
 			{
 				Vector3 baseVec1 = obj1.transform.localScale;
-				CScaleTo sl = (CScaleTo)animationHolder1.AddComponent<CScaleTo>();
+				CScaleTo sl = animationHolder1.AddComponent<CScaleTo>();
 				// Restart grows to 1.5x then goes back to 1x; the last step keeps the same scale.
 				sl.actionWith(RestartBtn, new Vector2(baseVec1.x*1.5f, baseVec1.y*1.5f), 0.05f);
 				
-				CScaleTo ss = (CScaleTo)animationHolder1.AddComponent<CScaleTo>();
+				CScaleTo ss = animationHolder1.AddComponent<CScaleTo>();
 				ss.actionWith(RestartBtn, new Vector2(baseVec1.x*1.0f, baseVec1.y*1.0f), 0.05f);
 				
-				CScaleTo ss1 = (CScaleTo)animationHolder1.AddComponent<CScaleTo>();
+				CScaleTo ss1 = animationHolder1.AddComponent<CScaleTo>();
 				ss1.actionWith(RestartBtn, new Vector2(baseVec1.x*1.0f, baseVec1.y*1.0f), 0.05f);
 				
-				CCallFunc callMethod = (CCallFunc)animationHolder1.AddComponent<CCallFunc>();
+				CCallFunc callMethod = animationHolder1.AddComponent<CCallFunc>();
 				callMethod.actionWithCallBack(RestartcallBack);
 				
 				//-----method to call the action------
-				CSequence cs=(CSequence)animationHolder1.AddComponent<CSequence>();
+				CSequence cs=animationHolder1.AddComponent<CSequence>();
 				cs.actionWithActions(sl,ss,ss1,callMethod);
 				cs.runAction();
 			}
