@@ -167,22 +167,22 @@ public class Level1 : GUIItemsManager
 		if (animationHolder1 == null)
 		{
 			animationHolder1 = new GameObject();
-			GameObject obj1 = GameObject.Find("Home");
+			GameObject homeObject = GameObject.Find("Home");
 			// If no object named "Home" exists, the empty holder stays set and blocks later home
 			// and restart animations.
-			if (obj1 != null)
+			if (homeObject != null)
 			{
-				Vector3 baseVec1 = obj1.transform.localScale;
-				CScaleTo sl = animationHolder1.AddComponent<CScaleTo>();
+				Vector3 baseScale = homeObject.transform.localScale;
+				CScaleTo scaleUp = animationHolder1.AddComponent<CScaleTo>();
 				// Steps run in order at 0.05 s each: grow to 1.5x, shrink to 0.5x, return to 1x,
 				// then call back, about 0.15 s in total before the callback.
-				sl.actionWith(HomeBtn, new Vector2(baseVec1.x*1.5f, baseVec1.y*1.5f), 0.05f);
+				scaleUp.actionWith(HomeBtn, new Vector2(baseScale.x*1.5f, baseScale.y*1.5f), 0.05f);
 				
-				CScaleTo ss = animationHolder1.AddComponent<CScaleTo>();
-				ss.actionWith(HomeBtn, new Vector2(baseVec1.x*0.5f, baseVec1.y*0.5f), 0.05f);
+				CScaleTo scaleDown = animationHolder1.AddComponent<CScaleTo>();
+				scaleDown.actionWith(HomeBtn, new Vector2(baseScale.x*0.5f, baseScale.y*0.5f), 0.05f);
 				
-				CScaleTo ss1 = animationHolder1.AddComponent<CScaleTo>();
-				ss1.actionWith(HomeBtn, new Vector2(baseVec1.x*1.0f, baseVec1.y*1.0f), 0.05f);
+				CScaleTo scaleBack = animationHolder1.AddComponent<CScaleTo>();
+				scaleBack.actionWith(HomeBtn, new Vector2(baseScale.x*1.0f, baseScale.y*1.0f), 0.05f);
 				
 				CCallFunc callMethod = animationHolder1.AddComponent<CCallFunc>();
 				callMethod.actionWithCallBack(HomecallBack);
@@ -191,7 +191,7 @@ public class Level1 : GUIItemsManager
 				CSequence cs=animationHolder1.AddComponent<CSequence>();
 				// The sequence takes the actions in argument order, so reordering these changes
 				// the press effect.
-				cs.actionWithActions(sl,ss,ss1,callMethod);
+				cs.actionWithActions(scaleUp,scaleDown,scaleBack,callMethod);
 				cs.runAction();
 			}
 		}
@@ -227,26 +227,26 @@ public class Level1 : GUIItemsManager
 			// gameplay scene reloads.
 			GameObject.Find("LoadingPage").GetComponent<LoadingPageScr>().setLoadingPageBoolval(true);
 			animationHolder1 = new GameObject();
-			GameObject obj1 = GameObject.Find("ReturnButton");
-			if (obj1 != null)
+			GameObject returnObject = GameObject.Find("ReturnButton");
+			if (returnObject != null)
 			{
-				Vector3 baseVec1 = obj1.transform.localScale;
-				CScaleTo sl = animationHolder1.AddComponent<CScaleTo>();
+				Vector3 baseScale = returnObject.transform.localScale;
+				CScaleTo scaleUp = animationHolder1.AddComponent<CScaleTo>();
 				// Restart grows to 1.5x then goes back to 1x; the last step keeps the same scale.
-				sl.actionWith(RestartBtn, new Vector2(baseVec1.x*1.5f, baseVec1.y*1.5f), 0.05f);
+				scaleUp.actionWith(RestartBtn, new Vector2(baseScale.x*1.5f, baseScale.y*1.5f), 0.05f);
 				
-				CScaleTo ss = animationHolder1.AddComponent<CScaleTo>();
-				ss.actionWith(RestartBtn, new Vector2(baseVec1.x*1.0f, baseVec1.y*1.0f), 0.05f);
+				CScaleTo scaleDown = animationHolder1.AddComponent<CScaleTo>();
+				scaleDown.actionWith(RestartBtn, new Vector2(baseScale.x*1.0f, baseScale.y*1.0f), 0.05f);
 				
-				CScaleTo ss1 = animationHolder1.AddComponent<CScaleTo>();
-				ss1.actionWith(RestartBtn, new Vector2(baseVec1.x*1.0f, baseVec1.y*1.0f), 0.05f);
+				CScaleTo scaleBack = animationHolder1.AddComponent<CScaleTo>();
+				scaleBack.actionWith(RestartBtn, new Vector2(baseScale.x*1.0f, baseScale.y*1.0f), 0.05f);
 				
 				CCallFunc callMethod = animationHolder1.AddComponent<CCallFunc>();
 				callMethod.actionWithCallBack(RestartcallBack);
 				
 				//-----method to call the action------
 				CSequence cs=animationHolder1.AddComponent<CSequence>();
-				cs.actionWithActions(sl,ss,ss1,callMethod);
+				cs.actionWithActions(scaleUp,scaleDown,scaleBack,callMethod);
 				cs.runAction();
 			}
 		}
