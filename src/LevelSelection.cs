@@ -272,7 +272,7 @@ public class LevelSelection : MonoBehaviour
 				for(int i=0; i < m_arrxmldata.Count;i++)
 				{
 					GameObject tempObj = (GameObject)m_arrxmldata[i];
-					StoreXmlData tempData = (StoreXmlData)tempObj.GetComponent<StoreXmlData>();
+					StoreXmlData tempData = tempObj.GetComponent<StoreXmlData>();
 					TotalCoins[i] = tempData.GetCoinsCount();
 					TotalStars[i] = tempData.GetStarCount();
 									
@@ -866,7 +866,7 @@ public void OnGUI()
 				
 				
 				
-				SelectPatientStyle.fontSize = (int)(Screen.width/20);
+				SelectPatientStyle.fontSize = Screen.width/20;
 				GUI.skin.label.font = gothic;
 				GUI.Label(new Rect(ScreenWidth/4,ScreenHeight/20,ScreenWidth/2,ScreenHeight/20),"Select Patient",SelectPatientStyle);
 				GUI.skin.label.font = normal;
