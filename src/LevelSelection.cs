@@ -271,20 +271,20 @@ public class LevelSelection : MonoBehaviour
 				PatientProb = new string[m_arrxmldata.Count,5];
 				for(int i=0; i < m_arrxmldata.Count;i++)
 				{
-					GameObject tempObj = (GameObject)m_arrxmldata[i];
-					StoreXmlData tempData = tempObj.GetComponent<StoreXmlData>();
-					TotalCoins[i] = tempData.GetCoinsCount();
-					TotalStars[i] = tempData.GetStarCount();
+					GameObject xmlobject = (GameObject)m_arrxmldata[i];
+					StoreXmlData patientData = xmlobject.GetComponent<StoreXmlData>();
+					TotalCoins[i] = patientData.GetCoinsCount();
+					TotalStars[i] = patientData.GetStarCount();
 									
-					int tempPatientNo = tempData.GetPatientnumber();
+					int patientNo = patientData.GetPatientnumber();
 					// Patient numbers from the data are 1-based, so patient 1 uses style slot 0; a
 					// number of 0 or above the style array length would throw here.
-					lPatientbtnStyle[i] = PatientbtnStyle[tempPatientNo-1];
-					lPatientPhotoStyle[i] = PatientPhotoStyle[tempPatientNo-1];
-					CurrentPatientNo[i] = tempPatientNo;
+					lPatientbtnStyle[i] = PatientbtnStyle[patientNo-1];
+					lPatientPhotoStyle[i] = PatientPhotoStyle[patientNo-1];
+					CurrentPatientNo[i] = patientNo;
 					for(int j=0; j < 5; j++)
 					{
-						PatientProb[i,j] = tempData.GetProblems(j);					
+						PatientProb[i,j] = patientData.GetProblems(j);					
 					}
 				}
 				// Patient numbers are 1-based, as in OnGUI, which replaces this name when it picks
@@ -318,15 +318,15 @@ public class LevelSelection : MonoBehaviour
 	}
 	void SaveDataForfirstTimeInStartingOfEachLevel()
 	{
-			string m_stringForCurrentLevelLauch = "";
+			string currentLevelLaunchKey = "";
 			
-			m_stringForCurrentLevelLauch = "CURRENT_LEVEL_LAUNCH" + m_iGameLevelNo;
+			currentLevelLaunchKey = "CURRENT_LEVEL_LAUNCH" + m_iGameLevelNo;
 			
 			// An unset key reads as 0, so this branch runs only on the first launch of each level
 			// and then marks it launched.
-			if(PlayerPrefs.GetInt(m_stringForCurrentLevelLauch) == 0)
+			if(PlayerPrefs.GetInt(currentLevelLaunchKey) == 0)
 			{
-				PlayerPrefs.SetInt(m_stringForCurrentLevelLauch,1);
+				PlayerPrefs.SetInt(currentLevelLaunchKey,1);
 				for(int i=0; i<TotalPatientDisp ;i++)
 				{
 					m_bForDispHidePatient[i] = true;
@@ -339,10 +339,10 @@ public class LevelSelection : MonoBehaviour
 			{
 				// The counter is incremented and then immediately checked against 1, so every
 				// later launch of a level requests a full-screen ad and resets the count to 0.
-				int tempAdsCount = PlayerPrefs.GetInt("ADS_COUNT");
-				tempAdsCount = tempAdsCount + 1;
+				int adsCount = PlayerPrefs.GetInt("ADS_COUNT");
+				adsCount = adsCount + 1;
 				
-				PlayerPrefs.SetInt("ADS_COUNT",tempAdsCount);
+				PlayerPrefs.SetInt("ADS_COUNT",adsCount);
 				if(PlayerPrefs.GetInt("ADS_COUNT") >= 1)
 				{
 					Debug.Log("Full Screen Ads");
@@ -1000,13 +1000,13 @@ public void ReceiveDataFromXml(int levelid,int coin,int star,
 	                              string prob5,int patientid)
 {
 	
-	GameObject cube = Instantiate(storexml) as GameObject;
-	cube.GetComponent<StoreXmlData>().SetAllTheXmlData(levelid,coin,star,
+	GameObject xmlobject = Instantiate(storexml) as GameObject;
+	xmlobject.GetComponent<StoreXmlData>().SetAllTheXmlData(levelid,coin,star,
 	                                                                   prob1,prob2,
 	                                                                   prob3,prob4,
 	                                                                   prob5,patientid);
 	
-	m_arrxmldata.Add(cube);
+	m_arrxmldata.Add(xmlobject);
 	
 }
 	
