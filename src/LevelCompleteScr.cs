@@ -21,7 +21,7 @@ public class LevelCompleteScr : GUIItemsManager
 	{
 		Init();
 		// Font size scales with screen width, e.g. 45 on a 675-pixel-wide screen.
-		m_FontValue = (int)Screen.width/15;
+		m_FontValue = Screen.width/15;
 		int LevelNo = PlayerPrefs.GetInt("CURRENTGAMELEVELNO");
 		LevelNoTextInst = GameObject.Find("LevelNoText");
 		// The saved level number is already the next level, so the completed one is shown as one
