@@ -169,8 +169,8 @@ public class Tray : MonoBehaviour
 		SetTouchAtBuyTime=true;
 
 		string strTOOL="TOOL"+ltoolnum;
-		string stt = PlayerPrefs.GetString(strTOOL);
-		print("\nInTray CLASS Toolno = "+stt + " UnLockedTool = "+ltoolnum);
+		string storedValue = PlayerPrefs.GetString(strTOOL);
+		print("\nInTray CLASS Toolno = "+storedValue + " UnLockedTool = "+ltoolnum);
 		m_bInAppPurchese[ltoolnum-1]=true;
 	}
 		
