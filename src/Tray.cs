@@ -657,9 +657,7 @@ public class Tray : MonoBehaviour
 		heightFactor = (float)Screen.height/480;
 		
 		// Create a new Rect with the new coordinates and size.
-		Rect resizeRect = new Rect (rect.x*widthFactor, rect.y*heightFactor, rect.width*widthFactor, rect.height*heightFactor);
-		
-		return resizeRect;
+		return new Rect (rect.x*widthFactor, rect.y*heightFactor, rect.width*widthFactor, rect.height*heightFactor);
 	}
 	
 	/// <summary>
@@ -668,11 +666,8 @@ public class Tray : MonoBehaviour
 	/// </summary>
 	bool isInsideButton(Rect rect)
 	{
-		Vector2 mousePos = new Vector2(0,0);
-		mousePos = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
+		Vector2 mousePos = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
 		
-		bool check = new Rect ( rect.x, Screen.height - (rect.y+rect.height), rect.width, rect.height).Contains (mousePos);
-		
-		return check;
+		return new Rect ( rect.x, Screen.height - (rect.y+rect.height), rect.width, rect.height).Contains (mousePos);
 	}
 }
