@@ -101,7 +101,7 @@ public class InAppPurcheseScript : MonoBehaviour {
 		BuyItemImage = BuyItemImageArray[0];
 		
 		// Font size tracks screen width. Example: 480 wide gives 32.
-		m_fontSize = ((int) Screen.width / 15);
+		m_fontSize = Screen.width / 15;
 	}
 	
 	public void DisplaypopUpForInAppPurchese(int ToolNo)
@@ -114,7 +114,7 @@ public class InAppPurcheseScript : MonoBehaviour {
 		m_bForColor = false;
 		m_bForDecoration = false;
 		
-		m_fontSize = ((int) Screen.width / 15);
+		m_fontSize = Screen.width / 15;
 		
 		// Tool numbers start at 1, so tool N uses image and rect index N-1; ToolNo of 0 or beyond
 		// the arrays throws.
@@ -152,7 +152,7 @@ public class InAppPurcheseScript : MonoBehaviour {
 		m_bForColor = true;
 		m_bForDecoration = false;
 		
-		m_fontSize = ((int) Screen.width / 15);
+		m_fontSize = Screen.width / 15;
 		 
 		m_iTotalCoins = PlayerPrefs.GetInt("TOTAL_COLLECTED_COINS");
 		m_sTotalCoins = string.Empty;
@@ -188,7 +188,7 @@ public class InAppPurcheseScript : MonoBehaviour {
 		m_bForColor = false;
 		m_bForDecoration = true;
 		
-		m_fontSize = ((int) Screen.width / 15);
+		m_fontSize = Screen.width / 15;
 		
 		m_iTotalCoins = PlayerPrefs.GetInt("TOTAL_COLLECTED_COINS");
 		m_sTotalCoins = string.Empty;
