@@ -498,8 +498,7 @@ public class InAppPurcheseScript : MonoBehaviour {
         widthFactor = Screen.width  / 320f;
         heightFactor = Screen.height  / 480f;
        
-        Rect resolutionRect = new Rect(rect.x * widthFactor, rect.y * heightFactor, rect.width * widthFactor, rect.height * heightFactor);
-        return resolutionRect;
+        return new Rect(rect.x * widthFactor, rect.y * heightFactor, rect.width * widthFactor, rect.height * heightFactor);
         
     }
 }
