@@ -431,9 +431,9 @@ public class StevenFace : MonoBehaviour
         {
             for (int i = 0; i < m_arrxmldata.Count; i--, i++)
             {
-                GameObject rgo = (GameObject)m_arrxmldata[i];
-                m_arrxmldata.Remove(rgo);
-                Destroy(rgo);
+                GameObject problemGO = (GameObject)m_arrxmldata[i];
+                m_arrxmldata.Remove(problemGO);
+                Destroy(problemGO);
             }
             // The list is emptied so that Start refills it from a fresh parse.
             m_arrxmldata.Clear();
@@ -452,8 +452,8 @@ public class StevenFace : MonoBehaviour
             teethNoColor[i] = m_teethcolor;
         }
         //For Tools
-        GameObject pgo = (GameObject)m_arrxmldata[0];
-        GPStoreXmlData gpd = pgo.GetComponent<GPStoreXmlData>();
+        GameObject firstProblemGO = (GameObject)m_arrxmldata[0];
+        GPStoreXmlData firstProblemData = firstProblemGO.GetComponent<GPStoreXmlData>();
 
         int deviceValue = 0;
 
@@ -476,7 +476,7 @@ public class StevenFace : MonoBehaviour
         }
         else
         {
-            deviceValue = gpd.GetDeviceNoValue();
+            deviceValue = firstProblemData.GetDeviceNoValue();
         }
         tray.DisplayTools(deviceValue);
         tools.DisplayTools(deviceValue);
@@ -487,9 +487,9 @@ public class StevenFace : MonoBehaviour
         {
             if (m_arrxmldata.Count >= i + 1)
             {
-                GameObject pvgo = (GameObject)m_arrxmldata[i];
-                GPStoreXmlData gpv = pvgo.GetComponent<GPStoreXmlData>();
-                int problemTypeVlaue = gpv.GetProblemTypeValue();
+                GameObject problemGO = (GameObject)m_arrxmldata[i];
+                GPStoreXmlData problemData = problemGO.GetComponent<GPStoreXmlData>();
+                int problemTypeVlaue = problemData.GetProblemTypeValue();
 
                 // Problem types: 1 dirt, 2 tartar, 3 yellow, 4 holes, 5 black. Any other type sets
                 // nothing. For each tooth, GetTeethNoValue takes a 1-based tooth number, and a
@@ -498,7 +498,7 @@ public class StevenFace : MonoBehaviour
                 {
                     for (int j = 0; j < 16; j++)
                     {
-                        int iDertNoVal = gpv.GetTeethNoValue(j + 1);
+                        int iDertNoVal = problemData.GetTeethNoValue(j + 1);
                         if (iDertNoVal > 0)
                         {
                             m_bDertsOnteeth[j] = true;
@@ -513,7 +513,7 @@ public class StevenFace : MonoBehaviour
 
                     for (int k = 0; k < 16; k++)
                     {
-                        int iDertColorVal = gpv.GetTeethNoValue(k + 1);
+                        int iDertColorVal = problemData.GetTeethNoValue(k + 1);
                         // Dirt value 2 gives green and 3 gives the yellow-valued brown colour. Any
                         // other positive value keeps whatever colour that slot already holds.
                         if (iDertColorVal == 2)
@@ -527,7 +527,7 @@ public class StevenFace : MonoBehaviour
                 {
                     for (int k = 0; k < 16; k++)
                     {
-                        int iTerterVal = gpv.GetTeethNoValue(k + 1);
+                        int iTerterVal = problemData.GetTeethNoValue(k + 1);
                         if (iTerterVal > 0)
                         {
                             m_bTerterOnTeeth[k] = true;
@@ -548,7 +548,7 @@ public class StevenFace : MonoBehaviour
                 {
                     for (int k = 0; k < 16; k++)
                     {
-                        int iyellowTeethVal = gpv.GetTeethNoValue(k + 1);
+                        int iyellowTeethVal = problemData.GetTeethNoValue(k + 1);
                         if (iyellowTeethVal > 0)
                         {
                             teethNoColor[k] = m_cYellowColor;
@@ -565,7 +565,7 @@ public class StevenFace : MonoBehaviour
                 {
                     for (int k = 0; k < 16; k++)
                     {
-                        int iHoleNoVal = gpv.GetTeethNoValue(k + 1);
+                        int iHoleNoVal = problemData.GetTeethNoValue(k + 1);
                         if (iHoleNoVal > 0)
                         {
                             m_bHolesOnTeeth[k] = true;
@@ -582,17 +582,17 @@ public class StevenFace : MonoBehaviour
                 }
                 else if (problemTypeVlaue == 5) // for Black Teeth
                 {
-                    for (int i1 = 0; i1 < 16; i1++)
+                    for (int k = 0; k < 16; k++)
                     {
-                        int iBlackTeethVal = gpv.GetTeethNoValue(i1 + 1);
+                        int iBlackTeethVal = problemData.GetTeethNoValue(k + 1);
                         if (iBlackTeethVal > 0)
                         {
-                            teethNoColor[i1] = m_cBlackColor;
-                            m_bBlackTeeth[i1] = true;
+                            teethNoColor[k] = m_cBlackColor;
+                            m_bBlackTeeth[k] = true;
                         }
                         else
                         {
-                            m_bBlackTeeth[i1] = false;
+                            m_bBlackTeeth[k] = false;
                         }
                     }
                 }
@@ -721,15 +721,15 @@ public class StevenFace : MonoBehaviour
     {
         if (tagNo == 1 && bval)
         {
-            GameObject g = (GameObject)Instantiate(GameObject.Find("subscreen manager"));
-            g.GetComponent<ScreenManager>().LoadScreen("Colorscreen");
+            GameObject subscreenManagerGO = (GameObject)Instantiate(GameObject.Find("subscreen manager"));
+            subscreenManagerGO.GetComponent<ScreenManager>().LoadScreen("Colorscreen");
             llevel1Scr.ChairGo.SetActive(true);
 
         }
         else if (tagNo == 2 && bval)
         {
-            GameObject g = (GameObject)Instantiate(GameObject.Find("subscreen manager"));
-            g.GetComponent<ScreenManager>().LoadScreen("decorationbg");
+            GameObject subscreenManagerGO = (GameObject)Instantiate(GameObject.Find("subscreen manager"));
+            subscreenManagerGO.GetComponent<ScreenManager>().LoadScreen("decorationbg");
             llevel1Scr.ChairGo.SetActive(true);
 
         }
@@ -1002,12 +1002,12 @@ public class StevenFace : MonoBehaviour
                 // are 1.
                 if (m_iDisplayTotalCoins < m_iDisplayLocalCoins)
                 {
-                    int t = m_iDisplayLocalCoins - m_iDisplayTotalCoins;
-                    if (t > 100)
+                    int gap = m_iDisplayLocalCoins - m_iDisplayTotalCoins;
+                    if (gap > 100)
                         m_iDisplayTotalCoins += 50;
-                    else if (t > 50)
+                    else if (gap > 50)
                         m_iDisplayTotalCoins += 25;
-                    else if (t > 10)
+                    else if (gap > 10)
                         m_iDisplayTotalCoins = m_iDisplayTotalCoins + 5;
                     else
                         m_iDisplayTotalCoins = m_iDisplayTotalCoins + 1;
@@ -1017,13 +1017,13 @@ public class StevenFace : MonoBehaviour
                 // Stars count up with the same stepping rule as coins.
                 if (m_iDisplayTotalStars < m_iDispalyLocalStars)
                 {
-                    int t = m_iDispalyLocalStars - m_iDisplayTotalStars;
+                    int gap = m_iDispalyLocalStars - m_iDisplayTotalStars;
 
-                    if (t > 100)
+                    if (gap > 100)
                         m_iDisplayTotalStars = m_iDisplayTotalStars + 50;
-                    else if (t > 50)
+                    else if (gap > 50)
                         m_iDisplayTotalStars = m_iDisplayTotalStars + 25;
-                    else if (t > 10)
+                    else if (gap > 10)
                         m_iDisplayTotalStars = m_iDisplayTotalStars + 5;
                     else
                         m_iDisplayTotalStars = m_iDisplayTotalStars + 1;
@@ -2379,10 +2379,10 @@ public class StevenFace : MonoBehaviour
     void OnGUI()
     {
 
-        Event zz = Event.current;
+        Event currentEvent = Event.current;
         // The hover tests run before the game-start gate, so button press feedback works even
         // before a level is ready.
-        if (buttonrect.Contains(zz.mousePosition))
+        if (buttonrect.Contains(currentEvent.mousePosition))
         {
             mbclickTheButton = true;
         }
@@ -2390,7 +2390,7 @@ public class StevenFace : MonoBehaviour
         {
             mbclickTheButton = false;
         }
-        if (buttonrect1.Contains(zz.mousePosition))
+        if (buttonrect1.Contains(currentEvent.mousePosition))
         {
             mbclickhomeanimation = true;
         }
@@ -2399,7 +2399,7 @@ public class StevenFace : MonoBehaviour
             mbclickhomeanimation = false;
         }
 
-        if (buttonrect2.Contains(zz.mousePosition))
+        if (buttonrect2.Contains(currentEvent.mousePosition))
         {
             mbclickorderbuttonbase = true;
         }
@@ -3117,9 +3117,9 @@ public class StevenFace : MonoBehaviour
     /// </summary>
     public void ReceiveDataFromXmlForGamePlay(int probId, int tNo1, int tNo2, int tNo3, int tNo4, int tNo5, int tNo6, int tNo7, int tNo8, int tNo9, int tNo10, int tNo11, int tNo12, int tNo13, int tNo14, int tNo15, int tNo16, int deviceNo)
     {
-        GameObject go = Instantiate(Gpstorexml) as GameObject;
-        go.GetComponent<GPStoreXmlData>().SetAllTheXmlData(probId, tNo1, tNo2, tNo3, tNo4, tNo5, tNo6, tNo7, tNo8, tNo9, tNo10, tNo11, tNo12, tNo13, tNo14, tNo15, tNo16, deviceNo);
-        m_arrxmldata.Add(go);
+        GameObject problemGO = Instantiate(Gpstorexml) as GameObject;
+        problemGO.GetComponent<GPStoreXmlData>().SetAllTheXmlData(probId, tNo1, tNo2, tNo3, tNo4, tNo5, tNo6, tNo7, tNo8, tNo9, tNo10, tNo11, tNo12, tNo13, tNo14, tNo15, tNo16, deviceNo);
+        m_arrxmldata.Add(problemGO);
     }
     /// <summary>
     /// Every layout rect in this class is authored for a 320 by 480 design screen, and this scales
