@@ -3032,36 +3032,36 @@ public class StevenFace : MonoBehaviour
                 m_bGameWinState = true;
                 llevel1Scr.SetBoolValueForButtons(false);
 
-                string iGameLevelNoKey = string.Empty;
+                string sGameLevelNoKey = string.Empty;
                 // This key is built per level and patient. Level 3, patient 2 gives
                 // "LEVEL_NO:3PATIENT_NO:2TREATED_BOOL". The retry path rebuilds the same format,
                 // so the two must stay in step.
-                iGameLevelNoKey = "LEVEL_NO:" + m_iCurrentGameLevel
+                sGameLevelNoKey = "LEVEL_NO:" + m_iCurrentGameLevel
                  + "PATIENT_NO:" + m_iCurrentPatient + "TREATED_BOOL";
 
-                PlayerPrefs.SetString(iGameLevelNoKey, "TRUE");
+                PlayerPrefs.SetString(sGameLevelNoKey, "TRUE");
 
                 int iTotalPatientInTheLevel = PlayerPrefs.GetInt("TOTAL_PATIENT_IN_LEVEL");
                 print("******After Level Compleate Stars And Coins Value is Increased****** COINS = " + m_iLevelWiseCoins + " Stars = " + m_iLevelWiseStars + "TotalPatientValue = " + iTotalPatientInTheLevel);
 
                 // Collecting All Patients Bool Values For Checking the level Completion but hing Behind Up
-                bool bisAllPatientTreated = false;
+                bool bisAnyPatientUntreated = false;
                 // The flag becomes true as soon as any patient of the level lacks "TRUE", and that
                 // ends the loop. So false here means every patient is treated. With 0 patients
                 // stored, the loop is skipped and the flag stays false.
-                for (int k = 0; k < iTotalPatientInTheLevel && !bisAllPatientTreated; k++)
+                for (int k = 0; k < iTotalPatientInTheLevel && !bisAnyPatientUntreated; k++)
                 {
-                    string iLevelNoPatientNoKey = string.Empty;
-                    iLevelNoPatientNoKey = "LEVEL_NO:" + m_iCurrentGameLevel + "PATIENT_NO:" + (k + 1) + "TREATED_BOOL";
-                    if (PlayerPrefs.GetString(iLevelNoPatientNoKey) == "TRUE")
+                    string sLevelNoPatientNoKey = string.Empty;
+                    sLevelNoPatientNoKey = "LEVEL_NO:" + m_iCurrentGameLevel + "PATIENT_NO:" + (k + 1) + "TREATED_BOOL";
+                    if (PlayerPrefs.GetString(sLevelNoPatientNoKey) == "TRUE")
                     {
 
                     }
                     else
                     {
-                        bisAllPatientTreated = true;
+                        bisAnyPatientUntreated = true;
                     }
-                    print("After Treated PatientBool Value = " + PlayerPrefs.GetString(iLevelNoPatientNoKey));
+                    print("After Treated PatientBool Value = " + PlayerPrefs.GetString(sLevelNoPatientNoKey));
                 }
                 // End collecting All the BoolValues For checking Level Complition;
 
@@ -3071,7 +3071,7 @@ public class StevenFace : MonoBehaviour
                     PlayerPrefs.SetInt("CURRENTGAMELEVELNO", m_iCurrentGameLevel + 1);
                     m_bGameLavelUpState = true;
                 }
-                else if (!bisAllPatientTreated)
+                else if (!bisAnyPatientUntreated)
                 {
                     print("=======levelUpState Is True From finish All The Levels========");
                     PlayerPrefs.SetInt("CURRENTGAMELEVELNO", m_iCurrentGameLevel + 1);
@@ -3099,10 +3099,10 @@ public class StevenFace : MonoBehaviour
     {
         if (m_bGameWinState)
         {
-            string iGameLevelNoKey = string.Empty;
-            iGameLevelNoKey = "LEVEL_NO:" + m_iCurrentGameLevel
+            string sGameLevelNoKey = string.Empty;
+            sGameLevelNoKey = "LEVEL_NO:" + m_iCurrentGameLevel
             + "PATIENT_NO:" + m_iCurrentPatient + "TREATED_BOOL";
-            PlayerPrefs.SetString(iGameLevelNoKey, "FALSE");
+            PlayerPrefs.SetString(sGameLevelNoKey, "FALSE");
 
             PlayerPrefs.SetInt("TOTAL_COLLECTED_COINS", PlayerPrefs.GetInt("TOTAL_COLLECTED_COINS") - m_iLevelWiseCoins);
             PlayerPrefs.SetInt("TOTAL_COLLECTED_STARS", PlayerPrefs.GetInt("TOTAL_COLLECTED_STARS") - m_iLevelWiseStars);
