@@ -2452,7 +2452,7 @@ public class StevenFace : MonoBehaviour
         {
             GUI.color = Color.white;
 
-            GUI.DrawTexture(ResolutionHelper(OrderCompleteBaseRect), (Texture)OrderCompleteBase);
+            GUI.DrawTexture(ResolutionHelper(OrderCompleteBaseRect), OrderCompleteBase);
             // The done button works only once per win because mbDonebtn stays false afterwards. It
             // is restored only in Start.
             if (GUI.Button(ResolutionHelper(new Rect(270.9f, 263.3f, tempscale1.x, tempscale1.y)), OrderCompletetxt, orderCompleteStyle) && mbDonebtn)
@@ -2529,9 +2529,9 @@ public class StevenFace : MonoBehaviour
     IEnumerator CreateAnimatedCoinsorder()
     {
         yield return new WaitForSeconds(0.3f);
-        GameObject go = (GameObject)(Instantiate(ordercoinadd));
+        Instantiate(ordercoinadd);
         yield return new WaitForSeconds(0.3f);
-        GameObject go1 = (GameObject)(Instantiate(ordercoinadd));
+        Instantiate(ordercoinadd);
         yield return new WaitForSeconds(2.3f);
     }
 
@@ -3132,8 +3132,7 @@ public class StevenFace : MonoBehaviour
         widthFactor = Screen.width / 320f;
         heightFactor = Screen.height / 480f;
 
-        Rect newRect = new Rect(rect.x * widthFactor, rect.y * heightFactor,
-                                    rect.width * widthFactor, rect.height * heightFactor);
-        return newRect;
+        return new Rect(rect.x * widthFactor, rect.y * heightFactor,
+                        rect.width * widthFactor, rect.height * heightFactor);
     }
 }
