@@ -3032,11 +3032,10 @@ public class StevenFace : MonoBehaviour
                 m_bGameWinState = true;
                 llevel1Scr.SetBoolValueForButtons(false);
 
-                string sGameLevelNoKey = string.Empty;
                 // This key is built per level and patient. Level 3, patient 2 gives
                 // "LEVEL_NO:3PATIENT_NO:2TREATED_BOOL". The retry path rebuilds the same format,
                 // so the two must stay in step.
-                sGameLevelNoKey = "LEVEL_NO:" + m_iCurrentGameLevel
+                string sGameLevelNoKey = "LEVEL_NO:" + m_iCurrentGameLevel
                  + "PATIENT_NO:" + m_iCurrentPatient + "TREATED_BOOL";
 
                 PlayerPrefs.SetString(sGameLevelNoKey, "TRUE");
@@ -3051,8 +3050,7 @@ public class StevenFace : MonoBehaviour
                 // stored, the loop is skipped and the flag stays false.
                 for (int k = 0; k < iTotalPatientInTheLevel && !bisAnyPatientUntreated; k++)
                 {
-                    string sLevelNoPatientNoKey = string.Empty;
-                    sLevelNoPatientNoKey = "LEVEL_NO:" + m_iCurrentGameLevel + "PATIENT_NO:" + (k + 1) + "TREATED_BOOL";
+                    string sLevelNoPatientNoKey = "LEVEL_NO:" + m_iCurrentGameLevel + "PATIENT_NO:" + (k + 1) + "TREATED_BOOL";
                     if (PlayerPrefs.GetString(sLevelNoPatientNoKey) == "TRUE")
                     {
 
@@ -3099,8 +3097,7 @@ public class StevenFace : MonoBehaviour
     {
         if (m_bGameWinState)
         {
-            string sGameLevelNoKey = string.Empty;
-            sGameLevelNoKey = "LEVEL_NO:" + m_iCurrentGameLevel
+            string sGameLevelNoKey = "LEVEL_NO:" + m_iCurrentGameLevel
             + "PATIENT_NO:" + m_iCurrentPatient + "TREATED_BOOL";
             PlayerPrefs.SetString(sGameLevelNoKey, "FALSE");
 
