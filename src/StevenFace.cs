@@ -394,7 +394,7 @@ public class StevenFace : MonoBehaviour
         m_SetDimondsTag = 0;
         //For Colors
         m_bforcolor = true;
-        m_teethcolor = new Color(1, 1, 1, 1);
+        m_teethcolor = teethWcolor;
 
 
 
@@ -1633,7 +1633,7 @@ public class StevenFace : MonoBehaviour
                     llevel1Scr.SetBoolValueForButtons(false);
                     m_DrawTeethAndEye = false;
                     m_iTeethNo = 1;
-                    teethNoColor[0] = new Color(1, 1, 1, 1);
+                    teethNoColor[0] = teethWcolor;
                     // Width and height stay 0, so the gap is neither drawn nor hit-tested until
                     // the tooth is restored.
                     teethRect1 = new Rect(teethRect1.x, teethRect1.y, 0, 0);
@@ -1675,7 +1675,7 @@ public class StevenFace : MonoBehaviour
                     llevel1Scr.SetBoolValueForButtons(false);
                     m_DrawTeethAndEye = false;
                     m_iTeethNo = 2;
-                    teethNoColor[1] = new Color(1, 1, 1, 1);
+                    teethNoColor[1] = teethWcolor;
                     teethRect2 = new Rect(teethRect2.x, teethRect2.y, 0, 0);
                     screen = (GameObject)Instantiate(psubscreenManager);
                     GameObject.Find("FirstLevel1").GetComponent<Tray>().SetToolTouchState(true);
@@ -1713,7 +1713,7 @@ public class StevenFace : MonoBehaviour
                     m_DrawTeethAndEye = false;
                     m_iTeethNo = 3;
                     m_RGlobalTeethRect = teethRect3;
-                    teethNoColor[2] = new Color(1, 1, 1, 1);
+                    teethNoColor[2] = teethWcolor;
                     teethRect3 = new Rect(teethRect3.x, teethRect3.y, 0, 0);
                     screen = (GameObject)Instantiate(psubscreenManager);
                     GameObject.Find("FirstLevel1").GetComponent<Tray>().SetToolTouchState(true);
@@ -1751,7 +1751,7 @@ public class StevenFace : MonoBehaviour
                     m_DrawTeethAndEye = false;
                     m_iTeethNo = 4;
                     m_RGlobalTeethRect = teethRect4;
-                    teethNoColor[3] = new Color(1, 1, 1, 1);
+                    teethNoColor[3] = teethWcolor;
                     teethRect4 = new Rect(teethRect4.x, teethRect4.y, 0, 0);
                     screen = (GameObject)Instantiate(psubscreenManager);
                     GameObject.Find("FirstLevel1").GetComponent<Tray>().SetToolTouchState(true);
@@ -1788,7 +1788,7 @@ public class StevenFace : MonoBehaviour
                     llevel1Scr.SetBoolValueForButtons(false);
                     m_DrawTeethAndEye = false;
                     m_iTeethNo = 5;
-                    teethNoColor[4] = new Color(1, 1, 1, 1);
+                    teethNoColor[4] = teethWcolor;
                     teethRect5 = new Rect(teethRect5.x, teethRect5.y, 0, 0);
                     screen = (GameObject)Instantiate(psubscreenManager);
                     GameObject.Find("FirstLevel1").GetComponent<Tray>().SetToolTouchState(true);
@@ -1826,7 +1826,7 @@ public class StevenFace : MonoBehaviour
                     llevel1Scr.SetBoolValueForButtons(false);
                     m_DrawTeethAndEye = false;
                     m_iTeethNo = 6;
-                    teethNoColor[5] = new Color(1, 1, 1, 1);
+                    teethNoColor[5] = teethWcolor;
                     teethRect6 = new Rect(teethRect6.x, teethRect6.y, 0, 0);
                     screen = (GameObject)Instantiate(psubscreenManager);
                     GameObject.Find("FirstLevel1").GetComponent<Tray>().SetToolTouchState(true);
@@ -1863,7 +1863,7 @@ public class StevenFace : MonoBehaviour
                     llevel1Scr.SetBoolValueForButtons(false);
                     m_DrawTeethAndEye = false;
                     m_iTeethNo = 7;
-                    teethNoColor[6] = new Color(1, 1, 1, 1);
+                    teethNoColor[6] = teethWcolor;
                     teethRect7 = new Rect(teethRect7.x, teethRect7.y, 0, 0);
                     screen = (GameObject)Instantiate(psubscreenManager);
                     GameObject.Find("FirstLevel1").GetComponent<Tray>().SetToolTouchState(true);
@@ -1901,7 +1901,7 @@ public class StevenFace : MonoBehaviour
                     llevel1Scr.SetBoolValueForButtons(false);
                     m_DrawTeethAndEye = false;
                     m_iTeethNo = 8;
-                    teethNoColor[7] = new Color(1, 1, 1, 1);
+                    teethNoColor[7] = teethWcolor;
                     teethRect8 = new Rect(teethRect8.x, teethRect8.y, 0, 0);
                     screen = (GameObject)Instantiate(psubscreenManager);
                     GameObject.Find("FirstLevel1").GetComponent<Tray>().SetToolTouchState(true);
@@ -1940,7 +1940,7 @@ public class StevenFace : MonoBehaviour
                     llevel1Scr.SetBoolValueForButtons(false);
                     m_DrawTeethAndEye = false;
                     m_iTeethNo = 9;
-                    teethNoColor[8] = new Color(1, 1, 1, 1);
+                    teethNoColor[8] = teethWcolor;
                     teethRect9 = new Rect(teethRect9.x, teethRect9.y, 0, 0);
                     screen = (GameObject)Instantiate(psubscreenManager);
                     GameObject.Find("FirstLevel1").GetComponent<Tray>().SetToolTouchState(true);
@@ -1978,7 +1978,7 @@ public class StevenFace : MonoBehaviour
                     llevel1Scr.SetBoolValueForButtons(false);
                     m_DrawTeethAndEye = false;
                     m_iTeethNo = 10;
-                    teethNoColor[9] = new Color(1, 1, 1, 1);
+                    teethNoColor[9] = teethWcolor;
                     teethRect10 = new Rect(teethRect10.x, teethRect10.y, 0, 0);
                     screen = (GameObject)Instantiate(psubscreenManager);
                     GameObject.Find("FirstLevel1").GetComponent<Tray>().SetToolTouchState(true);
@@ -2016,7 +2016,7 @@ public class StevenFace : MonoBehaviour
                     llevel1Scr.SetBoolValueForButtons(false);
                     m_DrawTeethAndEye = false;
                     m_iTeethNo = 11;
-                    teethNoColor[10] = new Color(1, 1, 1, 1);
+                    teethNoColor[10] = teethWcolor;
                     teethRect11 = new Rect(teethRect11.x, teethRect11.y, 0, 0);
                     screen = (GameObject)Instantiate(psubscreenManager);
                     GameObject.Find("FirstLevel1").GetComponent<Tray>().SetToolTouchState(true);
@@ -2055,7 +2055,7 @@ public class StevenFace : MonoBehaviour
                     llevel1Scr.SetBoolValueForButtons(false);
                     m_DrawTeethAndEye = false;
                     m_iTeethNo = 12;
-                    teethNoColor[11] = new Color(1, 1, 1, 1);
+                    teethNoColor[11] = teethWcolor;
                     teethRect12 = new Rect(teethRect12.x, teethRect12.y, 0, 0);
                     screen = (GameObject)Instantiate(psubscreenManager);
                     GameObject.Find("FirstLevel1").GetComponent<Tray>().SetToolTouchState(true);
@@ -2093,7 +2093,7 @@ public class StevenFace : MonoBehaviour
                     llevel1Scr.SetBoolValueForButtons(false);
                     m_DrawTeethAndEye = false;
                     m_iTeethNo = 13;
-                    teethNoColor[12] = new Color(1, 1, 1, 1);
+                    teethNoColor[12] = teethWcolor;
                     teethRect13 = new Rect(teethRect13.x, teethRect13.y, 0, 0);
                     screen = (GameObject)Instantiate(psubscreenManager);
                     GameObject.Find("FirstLevel1").GetComponent<Tray>().SetToolTouchState(true);
@@ -2130,7 +2130,7 @@ public class StevenFace : MonoBehaviour
                     llevel1Scr.SetBoolValueForButtons(false);
                     m_DrawTeethAndEye = false;
                     m_iTeethNo = 14;
-                    teethNoColor[13] = new Color(1, 1, 1, 1);
+                    teethNoColor[13] = teethWcolor;
                     teethRect14 = new Rect(teethRect14.x, teethRect14.y, 0, 0);
                     screen = (GameObject)Instantiate(psubscreenManager);
                     GameObject.Find("FirstLevel1").GetComponent<Tray>().SetToolTouchState(true);
@@ -2167,7 +2167,7 @@ public class StevenFace : MonoBehaviour
                     llevel1Scr.SetBoolValueForButtons(false);
                     m_DrawTeethAndEye = false;
                     m_iTeethNo = 15;
-                    teethNoColor[14] = new Color(1, 1, 1, 1);
+                    teethNoColor[14] = teethWcolor;
                     teethRect15 = new Rect(teethRect15.x, teethRect15.y, 0, 0);
                     screen = (GameObject)Instantiate(psubscreenManager);
                     GameObject.Find("FirstLevel1").GetComponent<Tray>().SetToolTouchState(true);
@@ -2205,7 +2205,7 @@ public class StevenFace : MonoBehaviour
                     llevel1Scr.SetBoolValueForButtons(false);
                     m_DrawTeethAndEye = false;
                     m_iTeethNo = 16;
-                    teethNoColor[15] = new Color(1, 1, 1, 1);
+                    teethNoColor[15] = teethWcolor;
                     teethRect16 = new Rect(teethRect16.x, teethRect16.y, 0, 0);
                     screen = (GameObject)Instantiate(psubscreenManager);
                     GameObject.Find("FirstLevel1").GetComponent<Tray>().SetToolTouchState(true);
