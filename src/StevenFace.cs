@@ -191,7 +191,7 @@ public class StevenFace : MonoBehaviour
     Rect buttonrect1;
     Rect buttonrect2;
     bool mbclickTheButton = false;
-    bool mbclickhomeanimation = false;
+    bool mbclickdoneanimation = false;
     bool mbclickorderbuttonbase = false;
     bool m_bGameWinState = false;
     bool m_bGameLavelUpState = false;
@@ -899,7 +899,7 @@ public class StevenFace : MonoBehaviour
 
         if (Input.GetMouseButtonDown(0))
         {
-            if (mbclickhomeanimation)
+            if (mbclickdoneanimation)
             {
                 tempscale1 = tempscale1 * 0.8f;
             }
@@ -2392,11 +2392,11 @@ public class StevenFace : MonoBehaviour
         }
         if (buttonrect1.Contains(currentEvent.mousePosition))
         {
-            mbclickhomeanimation = true;
+            mbclickdoneanimation = true;
         }
         else
         {
-            mbclickhomeanimation = false;
+            mbclickdoneanimation = false;
         }
 
         if (buttonrect2.Contains(currentEvent.mousePosition))
