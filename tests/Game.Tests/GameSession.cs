@@ -38,8 +38,8 @@ public class GameSession
 
 	public string Log { get { return m_output.ToString(); } }
 
-	// The first commit's GameSceneHandelor.OnApplicationQuit throws at each quit while
-	// BONUS_COINS_TIME is empty; any other exception is a fault.
+	// GameSceneHandelor.OnApplicationQuit throws at each quit while BONUS_COINS_TIME is empty;
+	// any other exception is a fault.
 	static void KeepCaught()
 	{
 		foreach (string exception in Engine.Exceptions)
