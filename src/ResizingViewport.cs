@@ -14,10 +14,10 @@ public class ResizingViewport : MonoBehaviour {
 		instance = this;
 		// Ratio is the smaller of the width and height scale factors, so the 735x550 base area
 		// fits inside the screen.
-		ratio = (float)Screen.width / ResizingDefaultSizes.Instance.DefaultResolutionWidth;
-		if(ratio > (float)Screen.height / ResizingDefaultSizes.Instance.DefaultResolutionHeight)
+		ratio = Screen.width / ResizingDefaultSizes.Instance.DefaultResolutionWidth;
+		if(ratio > Screen.height / ResizingDefaultSizes.Instance.DefaultResolutionHeight)
 		{
-			ratio = (float)Screen.height/ResizingDefaultSizes.Instance.DefaultResolutionHeight;
+			ratio = Screen.height / ResizingDefaultSizes.Instance.DefaultResolutionHeight;
 			isTooWide = true;
 		}
 	}
@@ -27,10 +27,10 @@ public class ResizingViewport : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		ratio = (float)Screen.width / ResizingDefaultSizes.Instance.DefaultResolutionWidth;
-		if(ratio > (float)Screen.height / ResizingDefaultSizes.Instance.DefaultResolutionHeight)
+		ratio = Screen.width / ResizingDefaultSizes.Instance.DefaultResolutionWidth;
+		if(ratio > Screen.height / ResizingDefaultSizes.Instance.DefaultResolutionHeight)
 		{
-			ratio = (float)Screen.height/ResizingDefaultSizes.Instance.DefaultResolutionHeight;
+			ratio = Screen.height / ResizingDefaultSizes.Instance.DefaultResolutionHeight;
 			isTooWide = true;
 		}
 		else
@@ -44,7 +44,7 @@ public class ResizingViewport : MonoBehaviour {
 		// 735*1.455/1470≈0.727, x≈0.136.
 		if(isTooWide && viewportRect.width != ResizingDefaultSizes.Instance.DefaultResolutionWidth*ratio / Screen.width)
 		{
-			ratio = (float)Screen.height/ResizingDefaultSizes.Instance.DefaultResolutionHeight;
+			ratio = Screen.height / ResizingDefaultSizes.Instance.DefaultResolutionHeight;
 			viewportRect.width = ResizingDefaultSizes.Instance.DefaultResolutionWidth*ratio / Screen.width;
 			viewportRect.height = 1;
 			viewportRect.x = (1 - viewportRect.width) / 2f;
@@ -53,7 +53,7 @@ public class ResizingViewport : MonoBehaviour {
 		else if (!isTooWide && viewportRect.height != ResizingDefaultSizes.Instance.DefaultResolutionHeight*(ratio / Screen.height)) 
 		{
 			// Letterbox: full width, with height scaled to the base aspect and centred vertically.
-			ratio = (float)Screen.width / ResizingDefaultSizes.Instance.DefaultResolutionWidth;
+			ratio = Screen.width / ResizingDefaultSizes.Instance.DefaultResolutionWidth;
 			viewportRect.width = 1;
 			viewportRect.height = ResizingDefaultSizes.Instance.DefaultResolutionHeight*ratio / Screen.height;
 			viewportRect.x = 0;
