@@ -41,8 +41,7 @@ public class DataMasterTimer : MonoBehaviour {
 	public bool CheckTimeForUnLockingParticularPatient(int levelNo,int patientNo)
 	{
 		System.DateTime newTime = System.DateTime.Now;
-		string strKey = string.Empty;
-		strKey = "LEVEL_NO:"+levelNo +"PATIENT_NO:"+ patientNo;
+		string strKey = "LEVEL_NO:"+levelNo +"PATIENT_NO:"+ patientNo;
 		long binaryTime = System.Convert.ToInt64(PlayerPrefs.GetString(strKey));
 		System.DateTime oldTime = System.DateTime.FromBinary(binaryTime);
 		
@@ -71,8 +70,7 @@ public class DataMasterTimer : MonoBehaviour {
 	// afeter level complition , thi function will be called inside the perticulra class
 	public void OnLevelWisePatientDataOnFirstTime(int levelNo,int patientNo)
 	{
-		string strKey = string.Empty;
-		strKey = "LEVEL_NO:"+levelNo +"PATIENT_NO:"+ patientNo;
+		string strKey = "LEVEL_NO:"+levelNo +"PATIENT_NO:"+ patientNo;
 		
 		// The time is saved with ToBinary so CheckTimeForUnLockingParticularPatient can rebuild it
 		// with FromBinary.
@@ -80,32 +78,27 @@ public class DataMasterTimer : MonoBehaviour {
 
 
 		
-		string strbool = string.Empty;
-		strbool = "LEVEL_NO:"+levelNo +"PATIENT_NO:"+ patientNo+"BOOL";
+		string strbool = "LEVEL_NO:"+levelNo +"PATIENT_NO:"+ patientNo+"BOOL";
 		PlayerPrefs.SetString(strbool,"TRUE");
 
-		string StrTreBool = string.Empty;
-		StrTreBool = "LEVEL_NO:"+levelNo +"PATIENT_NO:"+ patientNo+"TREATED_BOOL";
+		string StrTreBool = "LEVEL_NO:"+levelNo +"PATIENT_NO:"+ patientNo+"TREATED_BOOL";
 		PlayerPrefs.SetString(StrTreBool,"FALSE");
 
 	}
 	public void OnLevelWisePatientButtonClicked(int levelNo,int patientNo)
 	{
-		string strKey = string.Empty;
-		strKey = "LEVEL_NO:"+levelNo +"PATIENT_NO:"+ patientNo;
+		string strKey = "LEVEL_NO:"+levelNo +"PATIENT_NO:"+ patientNo;
 		
 		// A click restarts the timer and sets BOOL to FALSE, so CheckAndReturnBoolValue returns
 		// false until the first-time method runs again.
 		PlayerPrefs.SetString(strKey, System.DateTime.Now.ToBinary().ToString());
 		
-		string strbool = string.Empty;
-		strbool = "LEVEL_NO:"+levelNo +"PATIENT_NO:"+ patientNo + "BOOL";
+		string strbool = "LEVEL_NO:"+levelNo +"PATIENT_NO:"+ patientNo + "BOOL";
 		PlayerPrefs.SetString(strbool,"FALSE");
 	}
 	public bool CheckAndReturnBoolValueForPatientTreate(int levelNo,int patientNo)
 	{
-		string strbool = string.Empty;
-		strbool = "LEVEL_NO:"+levelNo +"PATIENT_NO:"+ patientNo+"TREATED_BOOL";
+		string strbool = "LEVEL_NO:"+levelNo +"PATIENT_NO:"+ patientNo+"TREATED_BOOL";
 		// Only an exact "FALSE" returns true. Any other stored value, or none, returns false.
 		if(PlayerPrefs.GetString(strbool) == "FALSE")
 		{
@@ -117,8 +110,7 @@ public class DataMasterTimer : MonoBehaviour {
 
 	public bool CheckAndReturnBoolValue(int levelNo,int patientNo)
 	{
-		string strbool = string.Empty;
-		strbool = "LEVEL_NO:"+levelNo +"PATIENT_NO:"+ patientNo+"BOOL";
+		string strbool = "LEVEL_NO:"+levelNo +"PATIENT_NO:"+ patientNo+"BOOL";
 		if(PlayerPrefs.GetString(strbool) == "TRUE")
 		{
 			return true;

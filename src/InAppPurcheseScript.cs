@@ -346,9 +346,7 @@ public class InAppPurcheseScript : MonoBehaviour {
 				// Deduct total Coins
 				PlayerPrefs.SetInt("TOTAL_COLLECTED_COINS",TotalAmount - ColorPrice);
 				
-				string toolString=string.Empty;
-				
-				toolString = "TOTAL_COLOR_OPENED"+m_iItemNo;
+				string toolString = "TOTAL_COLOR_OPENED"+m_iItemNo;
 				PlayerPrefs.SetString(toolString,"TRUE");
 				
 				SteavenFaceGO.GetComponent<StevenFace>().SetBoolValueForBuyStarsAndCoins(false);
@@ -401,11 +399,9 @@ public class InAppPurcheseScript : MonoBehaviour {
 				// Deduct total Coins
 				PlayerPrefs.SetInt("TOTAL_COLLECTED_COINS",TotalAmount - DecorationPrice);
 				
-				string toolString=string.Empty;
-				
 				// The unlock key differs in form from the colour key ("OPEN" versus "OPENED"), so
 				// readers of these keys must use the exact strings written here.
-				toolString = "TOTAL_DECORATION_OPEN"+m_iItemNo;
+				string toolString = "TOTAL_DECORATION_OPEN"+m_iItemNo;
 				PlayerPrefs.SetString(toolString,"TRUE");
 				
 				SteavenFaceGO.GetComponent<StevenFace>().SetBoolValueForBuyStarsAndCoins(false);
@@ -433,16 +429,13 @@ public class InAppPurcheseScript : MonoBehaviour {
 		{
 			int TotalAmount = PlayerPrefs.GetInt("TOTAL_COLLECTED_COINS");
 			
-			string toolPriceString=string.Empty;
-			
-			toolPriceString = "TOOL"+m_iItemNo+"PRICE";
+			string toolPriceString = "TOOL"+m_iItemNo+"PRICE";
 			
 			int TollPrice=PlayerPrefs.GetInt(toolPriceString);
 			if(TotalAmount >= TollPrice)
 			{
 				m_bbuyItem = false;
-				string toolString=string.Empty;
-				toolString = "TOOL"+m_iItemNo;
+				string toolString = "TOOL"+m_iItemNo;
 				PlayerPrefs.SetString(toolString,"TRUE");
 				
 				// Deduct total Coins

@@ -318,9 +318,7 @@ public class LevelSelection : MonoBehaviour
 	}
 	void SaveDataForfirstTimeInStartingOfEachLevel()
 	{
-			string currentLevelLaunchKey = "";
-			
-			currentLevelLaunchKey = "CURRENT_LEVEL_LAUNCH" + m_iGameLevelNo;
+			string currentLevelLaunchKey = "CURRENT_LEVEL_LAUNCH" + m_iGameLevelNo;
 			
 			// An unset key reads as 0, so this branch runs only on the first launch of each level
 			// and then marks it launched.
@@ -794,8 +792,7 @@ public void OnGUI()
 			     {
 					if(m_bForDisplayTime[i])
 					{
-			          	int TotalTime = 0;
-						TotalTime = m_systemTimer.GetComponent<DataMasterTimer>().GetTotalRemaningSeconds(i);
+						int TotalTime = m_systemTimer.GetComponent<DataMasterTimer>().GetTotalRemaningSeconds(i);
 						// The remaining seconds are subtracted from 60; the result is not drawn,
 						// only the clock texture is.
 						TotalTime = 60 - TotalTime; 

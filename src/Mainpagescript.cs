@@ -709,8 +709,7 @@ public class Mainpagescript : GUIItemsManager
 			// Colors 1 to 3 of 10 start unlocked.
 			for(int i=1; i <= 10; i++)
 			{
-				string str = string.Empty;
-				str = "TOTAL_COLOR_OPENED" + i;
+				string str = "TOTAL_COLOR_OPENED" + i;
 				if(i > 3)
 					PlayerPrefs.SetString(str, "FALSE");
 				else
@@ -720,8 +719,7 @@ public class Mainpagescript : GUIItemsManager
 			// Decorations 1 to 10 of 63 start unlocked.
 			for(int i=1; i <= 63; i++)
 			{
-				string str = string.Empty;
-				str = "TOTAL_DECORATION_OPEN" + i;
+				string str = "TOTAL_DECORATION_OPEN" + i;
 				if(i > 10)
 					PlayerPrefs.SetString(str, "FALSE");
 				else

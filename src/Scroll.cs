@@ -16,8 +16,7 @@ public class Scroll : ScrollAndPaging {
 		
 		for(int i =0;i<63;i++)
 		{string name_gameobject = (i+1).ToString();
-			string level_string = string.Empty;
-			level_string = "TOTAL_DECORATION_OPEN"+(i+1);
+			string level_string = "TOTAL_DECORATION_OPEN"+(i+1);
 			// Only "FALSE" shows the disabled texture; any other stored value, or an absent key,
 			// shows the normal one.
 			if(PlayerPrefs.GetString(level_string)=="FALSE")
@@ -47,8 +46,7 @@ public class Scroll : ScrollAndPaging {
 		for(int i =0;i<63;i++)
 		{
 			string name_gameobject = (i+1).ToString();
-			string level_string = string.Empty;
-			level_string = "TOTAL_DECORATION_OPEN"+(i+1);
+			string level_string = "TOTAL_DECORATION_OPEN"+(i+1);
 			if(PlayerPrefs.GetString(level_string)=="FALSE")
 			{
 			
@@ -75,8 +73,7 @@ public class Scroll : ScrollAndPaging {
 			
 				int level = PlayerPrefs.GetInt("TOTAL_DECORATION_OPEN");
 				
-				string level_string = string.Empty;
-				level_string = "TOTAL_DECORATION_OPEN"+setDecolevel;
+				string level_string = "TOTAL_DECORATION_OPEN"+setDecolevel;
 				string test = PlayerPrefs.GetString(level_string);
 				
 				GameObject.Find("Soundhandler").GetComponent<SoundhadlerScr>().playSoundEfeect(0);
