@@ -12,7 +12,6 @@ public class Scroll : ScrollAndPaging {
 	
 	void Start () {
 		InitScroll();
-		int level = PlayerPrefs.GetInt("TOTAL_DECORATION_OPEN");
 		
 		for(int i =0;i<63;i++)
 		{string name_gameobject = (i+1).ToString();
@@ -41,7 +40,6 @@ public class Scroll : ScrollAndPaging {
 	/// </summary>
 	public void UnlockTheDecorationButton()
 	{
-		int level = PlayerPrefs.GetInt("TOTAL_DECORATION_OPEN");
 		
 		for(int i =0;i<63;i++)
 		{
@@ -71,10 +69,7 @@ public class Scroll : ScrollAndPaging {
 				// Throws if a button name is not an integer.
 				int setDecolevel = int.Parse(item.name);
 			
-				int level = PlayerPrefs.GetInt("TOTAL_DECORATION_OPEN");
-				
 				string level_string = "TOTAL_DECORATION_OPEN"+setDecolevel;
-				string test = PlayerPrefs.GetString(level_string);
 				
 				GameObject.Find("Soundhandler").GetComponent<SoundhadlerScr>().playSoundEfeect(0);
 				
